@@ -1,0 +1,6 @@
+/*
+ * Has an empty body, so its query is exactly TanimlamaListeRequestBase.
+ */
+namespace BRIVETIX.Shared.Models.Requests;
+
+public class IlacKesinlikleKullanilmamaListeRequest : TanimlamaListeRequestBase;

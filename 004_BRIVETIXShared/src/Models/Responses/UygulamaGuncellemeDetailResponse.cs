@@ -1,0 +1,20 @@
+namespace BRIVETIX.Shared.Models.Responses;
+
+/// <summary>UygulamaGuncelleme — Backoffice/uygulama-guncellemeleri detay yanıtı (universal liste DTO'su; Model/UygulamaGuncelleme projeksiyonu).</summary>
+public class UygulamaGuncellemeDetailResponse
+{
+    public int No { get; set; }
+    public string? Surum { get; set; }
+    public string? Kanal { get; set; }
+    public string? Platform { get; set; }
+    public string? Arch { get; set; }
+    public string? Aciklama { get; set; }
+    public string? DegisiklikGunlugu { get; set; }
+    public string? DosyaAdi { get; set; }
+    public string? DepolamaYolu { get; set; }
+    public string? Sha256Hash { get; set; }
+    public long? DosyaBoyutu { get; set; }
+    public DateTime? YuklenmeTarihi { get; set; }
+    public DateTime? Tarih { get; set; }
+    public short? Durum { get; set; }
+}

@@ -1,0 +1,6 @@
+namespace BRIVETIX.Shared.Security;
+
+public interface IRequestEncryptionSettingsAccessor
+{
+    RequestEncryptionRuntimeSettings GetCurrent();
+}

@@ -1,0 +1,9 @@
+using System.Threading;
+using System.Threading.Tasks;
+
+namespace BRIVETIX.Shared.Security;
+
+public interface IRequestEncryptionSettingsRefresher
+{
+    Task OnGenelAyarUpdatedAsync(string systemAd, CancellationToken cancellationToken = default);
+}

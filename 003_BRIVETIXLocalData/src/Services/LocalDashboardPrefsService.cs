@@ -21,7 +21,7 @@ public sealed class LocalDashboardPrefsService
 
         using BrivetixLocalDbContext db = LocalDbBootstrap.CreateContext();
         return db.DashboardPrefs.AsNoTracking()
-            .Where(p => p.Key == key)
+            .Where(p => p.Key == key.Trim())
             .Select(p => p.Value)
             .FirstOrDefault();
     }
@@ -34,7 +34,7 @@ public sealed class LocalDashboardPrefsService
         }
 
         using BrivetixLocalDbContext db = LocalDbBootstrap.CreateContext();
-        LocalDashboardPrefs? row = db.DashboardPrefs.AsNoTracking().FirstOrDefault(p => p.Key == key);
+        LocalDashboardPrefs? row = db.DashboardPrefs.AsNoTracking().FirstOrDefault(p => p.Key == key.Trim());
         return row == null ? null : row.UpdatedAt;
     }
 
@@ -48,7 +48,7 @@ public sealed class LocalDashboardPrefsService
         using BrivetixLocalDbContext db = LocalDbBootstrap.CreateContext();
         DateTime now = DateTime.UtcNow;
 
-        LocalDashboardPrefs? row = db.DashboardPrefs.FirstOrDefault(p => p.Key == key);
+        LocalDashboardPrefs? row = db.DashboardPrefs.FirstOrDefault(p => p.Key == key.Trim());
         if (row is null)
         {
             db.DashboardPrefs.Add(new LocalDashboardPrefs

@@ -45,6 +45,7 @@ public sealed partial class LocalReceteService
 
         var versiyon = prev is null ? 1 : (prev.Versiyon ?? 1) + 1;
         draft.Versiyon = versiyon;
+        draft.EReceteNumara = eRecete;
         draft.OncekiVersiyonReceteNo = prev?.No;
         draft.SunucuyaGonderilmeDurum = false;
         draft.SunucuyaGonderilmeDenemesi = 0;

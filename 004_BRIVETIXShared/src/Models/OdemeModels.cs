@@ -3,7 +3,6 @@
  * declares the three watch states of a training video with their labels.
  */
 using System.ComponentModel.DataAnnotations;
-using BRIVETIX.Shared.Models.Lookup;
 
 namespace BRIVETIX.Shared.Models;
 

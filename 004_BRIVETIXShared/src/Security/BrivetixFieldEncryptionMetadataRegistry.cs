@@ -122,7 +122,8 @@ public static class BrivetixFieldEncryptionMetadataRegistry
             if (rule.Encrypt)
                 return BrivetixFieldEncryptionDecision.Encrypt;
 
-            return BrivetixFieldEncryptionDecision.Default;
+            // A DTO that flags any field sends its other fields plain.
+            return _optIn ? BrivetixFieldEncryptionDecision.Skip : BrivetixFieldEncryptionDecision.Default;
         }
 
         public Type? ResolveClrPropertyType(string jsonPropertyName)

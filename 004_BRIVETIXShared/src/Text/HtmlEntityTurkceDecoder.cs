@@ -58,14 +58,15 @@ public static class HtmlEntityTurkceDecoder
         foreach (var (num, ch) in NumericMap)
             t = t.Replace(num, ch, StringComparison.OrdinalIgnoreCase);
 
-        // Catches decimal entities absent from NumericMap; a number that fails to parse as int or
-        // exceeds 0x10FFFF stays as written, and hexadecimal forms are not matched.
+        // Catches decimal entities absent from NumericMap; a number that fails to parse as int,
+        // exceeds 0x10FFFF or names a surrogate stays as written, and hexadecimal forms are not
+        // matched.
         t = Regex.Replace(
             t,
             @"&#(\d+);",
             m =>
             {
-                if (int.TryParse(m.Groups[1].Value, out var code) && code is >= 0 and <= 0x10FFFF)
+                if (int.TryParse(m.Groups[1].Value, out var code) && code is >= 0 and <= 0x10FFFF and not (>= 0xD800 and <= 0xDFFF))
                     return char.ConvertFromUtf32(code);
                 return m.Value;
             });

@@ -31,8 +31,9 @@ namespace BRIVETIX.Shared.UygulamaAyar
             return BySystemAd.TryGetValue(systemAd.Trim(), out tanim);
         }
 
+        // The definitions here put one option per line; GenelAyarUiCatalog reads them '|'-separated.
         public static IReadOnlyList<GenelAyarSecenekItem> ParseSecenekler(string? raw) =>
-            GenelAyarUiCatalog.ParseSecenekler(raw);
+            GenelAyarUiCatalog.ParseSecenekler(raw?.Replace('\n', '|'));
 
         private static UygulamaAyarTanim Tanim(string systemAd, string ad, string grup, UygulamaAyarKapsam kapsam, GenelAyarTur tur, string varsayilan, int sira, string? secenekler = null, string? aciklama = null, bool paneldeGoster = true) =>
             new(systemAd, ad, grup, kapsam, tur, varsayilan, sira, secenekler, aciklama, paneldeGoster);

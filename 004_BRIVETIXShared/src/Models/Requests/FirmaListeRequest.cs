@@ -42,7 +42,7 @@ public class FirmaListeFilters
     public bool HasAny =>
         !string.IsNullOrWhiteSpace(Search)
         || (!string.IsNullOrWhiteSpace(QuickFilter)
-            && !string.Equals(QuickFilter, HastaListeRequest.QuickFilterValues.Tumu, StringComparison.OrdinalIgnoreCase))
+            && !string.Equals(QuickFilter, BRIVETIX.Shared.Constants.BrivetixConstants.QuickFilterValues.Tumu, StringComparison.OrdinalIgnoreCase))
         || HasAdvanced;
 }
 

@@ -12,5 +12,5 @@ public class GuncellemeFirmaAtamaListeRequest
 
     public int Length { get; set; } = 25;
 
-    public string QuickFilter { get; set; } = Brivetix.Shared.Constants.BrivetixConstants.QuickFilterValues.Tumu;
+    public string QuickFilter { get; set; } = BRIVETIX.Shared.Constants.BrivetixConstants.QuickFilterValues.Tumu;
 }

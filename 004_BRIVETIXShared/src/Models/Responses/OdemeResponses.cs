@@ -5,7 +5,6 @@
  * rather than null. The three paged list responses share one shape: a Draw value, two record
  * counts and a read-only Data page.
  */
-using BRIVETIX.Shared.Models.Lookup;
 using System.ComponentModel.DataAnnotations;
 
 namespace BRIVETIX.Shared.Models.Responses;

@@ -4,8 +4,6 @@ using System.Security.Claims;
 using System.Text;
 using System.Text.Json;
 using BRIVETIX.Shared.Models;
-using BRIVETIX.Shared.Models.Common;
-using BRIVETIX.Shared.Models.Enums;
 using BRIVETIX.Shared.Models.Requests;
 using BRIVETIX.Shared.Models.Responses;
 using Microsoft.AspNetCore.Http;

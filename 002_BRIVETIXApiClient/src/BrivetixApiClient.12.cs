@@ -2,7 +2,6 @@ using System.Net.Http.Json;
 using System.Text;
 using System.Text.Json;
 using BRIVETIX.Shared.Models;
-using BRIVETIX.Shared.Models.Enums;
 using BRIVETIX.Shared.Models.Requests;
 using BRIVETIX.Shared.Models.Responses;
 

@@ -79,9 +79,9 @@ public partial class BrivetixApiClient : IBrivetixApiClient
         return await ReadApiResponseAsync<UserPermissionsDetailResponse>(response, cancellationToken);
     }
 
-    public async Task<ApiResponse<IReadOnlyList<int>>> GetRolePermissionsAsync(int roleId, CancellationToken cancellationToken = default)
+    public async Task<ApiResponse<PermissionsResponse>> GetRolePermissionsAsync(int roleId, CancellationToken cancellationToken = default)
     {
         var response = await SendAsync(HttpMethod.Get, $"{StringTable.GetString277()}{roleId}{StringTable.GetString286()}", cancellationToken);
-        return await ReadApiResponseAsync<IReadOnlyList<int>>(response, cancellationToken);
+        return await ReadApiResponseAsync<PermissionsResponse>(response, cancellationToken);
     }
 }

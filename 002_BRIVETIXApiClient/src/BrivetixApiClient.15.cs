@@ -1,9 +1,7 @@
 using System.Net.Http.Json;
 using BRIVETIX.Shared.Models.Responses;
-using BRIVETIX.Shared.Models.Enums;
 using BRIVETIX.Shared.Models.Requests;
 using BRIVETIX.Shared.Models;
-using BRIVETIX.Shared.Abstractions.ApiClient;
 using System.Net.Http.Headers;
 using System.Text;
 using System.Text.Json;

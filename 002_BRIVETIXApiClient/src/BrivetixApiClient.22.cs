@@ -67,8 +67,8 @@ public partial class BrivetixApiClient : IBrivetixApiClient
         int destekTalepNo,
         int? mesajNo,
         Stream fileStream,
-        string contentType,
         string fileName,
+        string contentType = null,
         CancellationToken cancellationToken = default)
     {
         using var form = new MultipartFormDataContent();

@@ -1,7 +1,6 @@
 using System.Net.Http.Headers;
 using System.Text;
 using System.Text.Json;
-using BRIVETIX.Shared.Extensions;
 using BRIVETIX.Shared.Models;
 using BRIVETIX.Shared.Models.Responses;
 using BRIVETIX.Shared.Models.Requests;

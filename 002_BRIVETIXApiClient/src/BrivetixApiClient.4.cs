@@ -34,7 +34,7 @@ public partial class BrivetixApiClient : IBrivetixApiClient
         return await ReadResponse<SozlesmeDetailResponse>(response, cancellationToken);
     }
 
-    public async Task<ApiResponse<ClientIlacTarifOzellestirmeResponse>?> SaveClientIlacTarifOzellestirmeAsync(ClientIlacTarifOzellestirmeDeleteRequest request, CancellationToken cancellationToken = default)
+    public async Task<ApiResponse<ClientIlacTarifOzellestirmeResponse>?> SaveClientIlacTarifOzellestirmeAsync(ClientIlacTarifOzellestirmeSaveRequest request, CancellationToken cancellationToken = default)
     {
         var content = new StringContent(JsonSerializer.Serialize(request, JsonOptions), Encoding.UTF8, BrivetixHttpConstants.ApplicationJson);
         var response = await SendClientRequest(

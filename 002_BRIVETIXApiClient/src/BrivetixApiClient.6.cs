@@ -57,9 +57,9 @@ public partial class BrivetixApiClient : IBrivetixApiClient
     }
 
     /// <summary>
-    /// Deletes a LisansHavaleSiparis by ID
+    /// Deletes the document of a LisansHavaleSiparis by ID
     /// </summary>
-    public async Task<ApiResponse<LisansHavaleSiparisDetailResponse>> GetLisansHavaleSiparisByIdAsync(
+    public async Task<ApiResponse<LisansHavaleSiparisDetailResponse>> DeleteLisansSiparisBelgeAsync(
         int id, CancellationToken cancellationToken = default)
     {
         var httpResponse = await SendAsync(HttpMethod.Delete, $"{StringTable.GetString113()}{id}{StringTable.GetString114()}", cancellationToken: cancellationToken);

@@ -4,7 +4,6 @@ using System.Security.Claims;
 using System.Security.Cryptography;
 using System.Text;
 using System.Text.Json;
-using BRIVETIX.Shared.Interfaces;
 using BRIVETIX.Shared.Models;
 using BRIVETIX.Shared.Models.Requests;
 using BRIVETIX.Shared.Models.Responses;

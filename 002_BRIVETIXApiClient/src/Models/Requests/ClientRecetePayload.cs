@@ -1,0 +1,34 @@
+namespace BRIVETIX.Shared.Models.Requests;
+
+public class ClientRecetePayload
+{
+    public string? EReceteNumara { get; set; }
+    public string? ProtokolNumara { get; set; }
+    public string? Turu { get; set; }
+    public string? TcKimlik { get; set; }
+    public string? SahipAdSoyad { get; set; }
+    public string? DoktorAdSoyad { get; set; }
+    public DateTime? Tarih { get; set; }
+    public DateTime? IlacTarihi { get; set; }
+    public string? TeslimAlanTc { get; set; }
+    public string? TeslimAlanAdSoyad { get; set; }
+    public string? IlaclariTeslimAlan { get; set; }
+    public string? ProvizyonTipi { get; set; }
+    public string? TesisKodu { get; set; }
+    public string? ReceteAltTuru { get; set; }
+    public string? HastaTuru { get; set; }
+    public string? DipTescNo { get; set; }
+    public string? DoktorTipi { get; set; }
+    public string? DrDipNo { get; set; }
+    public string? Brans { get; set; }
+    public string? Sertifika { get; set; }
+    public string? UyariKodu { get; set; }
+    public bool Karekodlu { get; set; }
+    public bool SiraliDagitim { get; set; }
+    public string? Kapsam { get; set; }
+    public string? KarekodDurumu { get; set; }
+    public string? ReceteNo { get; set; }
+    public ClientReceteFiyatPayload? FiyatBilgisi { get; set; }
+    public List<ClientReceteIlacPayload>? IlacListesi { get; set; }
+    public List<ClientIcd10TaniPayload>? Icd10TaniListesi { get; set; }
+}

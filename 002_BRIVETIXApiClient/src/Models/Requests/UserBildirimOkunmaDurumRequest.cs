@@ -1,0 +1,6 @@
+namespace BRIVETIX.Shared.Models.Requests;
+
+public class UserBildirimOkunmaDurumRequest
+{
+    public int UserBildirimNo { get; set; }
+}

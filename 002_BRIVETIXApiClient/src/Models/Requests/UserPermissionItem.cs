@@ -1,0 +1,3 @@
+namespace BRIVETIX.Shared.Models.Requests;
+
+public class UserPermissionItem;

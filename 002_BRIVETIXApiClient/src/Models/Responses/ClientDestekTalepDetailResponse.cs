@@ -1,0 +1,3 @@
+namespace BRIVETIX.Shared.Models.Responses;
+
+public class ClientDestekTalepDetailResponse;

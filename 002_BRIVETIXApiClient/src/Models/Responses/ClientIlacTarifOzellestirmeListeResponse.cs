@@ -1,0 +1,6 @@
+namespace BRIVETIX.Shared.Models.Responses;
+
+public class ClientIlacTarifOzellestirmeListeResponse
+{
+    public List<ClientIlacTarifOzellestirmeListeItemResponse> Items { get; set; } = new();
+}

@@ -1,0 +1,6 @@
+namespace BRIVETIX.Shared.Models.Responses;
+
+public class ClientLisansSiparisOlusturResponse
+{
+    public string? OdemeUrl { get; set; }
+}

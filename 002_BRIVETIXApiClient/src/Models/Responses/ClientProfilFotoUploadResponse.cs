@@ -1,0 +1,7 @@
+namespace BRIVETIX.Shared.Models.Responses;
+
+public class ClientProfilFotoUploadResponse
+{
+    public string? ProfilFotoYol { get; set; }
+    public int? ProfilFotoSurum { get; set; }
+}

@@ -1,0 +1,6 @@
+namespace BRIVETIX.Shared.Models.Responses;
+
+public class ClientReceteOzetResponse
+{
+    public int No { get; set; }
+}

@@ -1,0 +1,9 @@
+using System.Net.Mime;
+
+namespace BRIVETIX.ApiClient;
+
+/// <summary>HTTP values the client parts send.</summary>
+internal static class BrivetixHttpConstants
+{
+    public const string ApplicationJson = MediaTypeNames.Application.Json;
+}

@@ -359,17 +359,17 @@ namespace BRIVETIX.App.Forms
         }
 
         /// <summary>
-        /// Kisi and Iller get their own colours; Genel and any other value share the default.
+        /// Istemci and Firma get their own colours; Genel and any other value share the default.
         /// </summary>
         private void ApplyKapsamBadge(BilgilendirmeKapsam kapsam)
         {
             switch (kapsam)
             {
-                case BilgilendirmeKapsam.Kisi:
+                case BilgilendirmeKapsam.Istemci:
                     KapsamBadge.Background = new SolidColorBrush(Color.FromRgb(237, 233, 254));
                     DetailKapsamText.Foreground = new SolidColorBrush(Color.FromRgb(109, 40, 217));
                     break;
-                case BilgilendirmeKapsam.Iller:
+                case BilgilendirmeKapsam.Firma:
                     KapsamBadge.Background = new SolidColorBrush(Color.FromRgb(207, 250, 254));
                     DetailKapsamText.Foreground = new SolidColorBrush(Color.FromRgb(14, 116, 144));
                     break;
@@ -509,11 +509,11 @@ namespace BRIVETIX.App.Forms
             {
                 switch (kapsam)
                 {
-                    case BilgilendirmeKapsam.Kisi:
+                    case BilgilendirmeKapsam.Istemci:
                         KapsamBadgeBackground = CreateBrush("#EDE9FE");
                         KapsamBadgeForeground = CreateBrush("#6D28D9");
                         break;
-                    case BilgilendirmeKapsam.Iller:
+                    case BilgilendirmeKapsam.Firma:
                         KapsamBadgeBackground = CreateBrush("#CFFAFE");
                         KapsamBadgeForeground = CreateBrush("#0E7490");
                         break;

@@ -22,7 +22,7 @@ namespace BRIVETIX.App.Forms
         /// </summary>
         private bool _confirmed;
         /// <summary>
-        /// True only after ApplyKapsamChoice. It makes the confirm button and Enter write Makine
+        /// True only after ApplyKapsamChoice. It makes the confirm button and Enter write Istemci
         /// into _kapsamChoice instead of setting _confirmed.
         /// </summary>
         private bool _kapsamMode;
@@ -78,7 +78,7 @@ namespace BRIVETIX.App.Forms
             OverlayDialogWindowHelper.Attach(dialog);
             dialog.ApplyKapsamChoice(title, message);
             dialog.ShowDialog();
-            // Makine comes from the confirm button or Enter, Sirket from FirmaButton, and null
+            // Istemci comes from the confirm button or Enter, Firma from FirmaButton, and null
             // from every cancel path.
             return dialog._kapsamChoice;
         }
@@ -161,7 +161,7 @@ namespace BRIVETIX.App.Forms
         {
             if (_kapsamMode)
             {
-                _kapsamChoice = UygulamaAyarKapsam.Makine;
+                _kapsamChoice = UygulamaAyarKapsam.Istemci;
                 // Setting DialogResult ends ShowDialog; callers read _kapsamChoice, not the
                 // DialogResult value.
                 DialogResult = true;
@@ -176,7 +176,7 @@ namespace BRIVETIX.App.Forms
 
         private void FirmaButton_Click(object sender, RoutedEventArgs e)
         {
-            _kapsamChoice = UygulamaAyarKapsam.Sirket;
+            _kapsamChoice = UygulamaAyarKapsam.Firma;
             DialogResult = true;
             Close();
         }
@@ -221,7 +221,7 @@ namespace BRIVETIX.App.Forms
                 e.Handled = true;
                 if (_kapsamMode)
                 {
-                    _kapsamChoice = UygulamaAyarKapsam.Makine;
+                    _kapsamChoice = UygulamaAyarKapsam.Istemci;
                     DialogResult = true;
                     Close();
                     return;

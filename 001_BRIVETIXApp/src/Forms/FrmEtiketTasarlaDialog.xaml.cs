@@ -63,8 +63,8 @@ public partial class FrmEtiketTasarlaDialog : Window
         ModalShell.CancelClick += (_, _) => CloseCancel();
         // Secondary saves at client scope and primary at firm scope; both async lambdas await the
         // same guarded method.
-        ModalShell.SecondaryClick += async (_, _) => await SaveAndCloseAsync(UygulamaAyarKapsam.Client);
-        ModalShell.PrimaryClick += async (_, _) => await SaveAndCloseAsync(UygulamaAyarKapsam.Firm);
+        ModalShell.SecondaryClick += async (_, _) => await SaveAndCloseAsync(UygulamaAyarKapsam.Istemci);
+        ModalShell.PrimaryClick += async (_, _) => await SaveAndCloseAsync(UygulamaAyarKapsam.Firma);
     }
 
     /// <summary>Belirli etiket turu icin modal tasarlayici; pencere ekran boyutu.</summary>
@@ -111,7 +111,7 @@ public partial class FrmEtiketTasarlaDialog : Window
         // The whole window is disabled during the await; the finally block re-enables it on every
         // path, including the early return after a failed save.
         IsEnabled = false;
-        ModalShell.FooterStatusText = kapsam == UygulamaAyarKapsam.Firm
+        ModalShell.FooterStatusText = kapsam == UygulamaAyarKapsam.Firma
             ? "Firmaya kaydediliyor..."
             : "İstemciye kaydediliyor...";
 
@@ -132,7 +132,7 @@ public partial class FrmEtiketTasarlaDialog : Window
             {
                 ModalShell.FooterStatusText = hata ?? "Kayıt başarısız.";
                 AppNotificationService.ShowWarning(this, "Etiket tasarımı",
-                    kapsam == UygulamaAyarKapsam.Firm
+                    kapsam == UygulamaAyarKapsam.Firma
                         ? "Firma tasarımı kaydedilemedi."
                         : "İstemci tasarımı kaydedilemedi.",
                     AppErrorDetail.Create("EtiketTasarim.Save", "Kayit basarisiz", hata ?? string.Empty));
@@ -143,7 +143,7 @@ public partial class FrmEtiketTasarlaDialog : Window
             // Success is reported on Owner when one is set, because this window closes right
             // after.
             AppNotificationService.ShowSuccess(Owner ?? this, "Etiket tasarımı",
-                kapsam == UygulamaAyarKapsam.Firm
+                kapsam == UygulamaAyarKapsam.Firma
                     ? "Firma seviyesinde kaydedildi. Aynı firmadaki diğer istemciler bu tasarımı kullanır."
                     : "Bu istemci için kaydedildi.");
             DialogResult = true;

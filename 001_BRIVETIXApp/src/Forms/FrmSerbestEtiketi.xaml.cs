@@ -3,6 +3,7 @@
  * held in a controller that is built lazily on first load or on the first reload request.
  */
 using System.Threading.Tasks;
+using System.Windows;
 using System.Windows.Controls;
 using BRIVETIX.App.Helpers;
 

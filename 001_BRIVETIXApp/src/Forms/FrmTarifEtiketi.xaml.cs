@@ -172,6 +172,9 @@ public partial class FrmTarifEtiketi : UserControl, IContextSideMenuCollapseAwar
         TopToolbar.YazdirClick += TopToolbar_YazdirClick;
         // Checkbox changes are forwarded to the host through the two public events below.
         EditorPanel.SonraTeslimCheckedChanged += EditorPanel_SonraTeslimCheckedChanged;
+        EditorPanel.AddDrugClick += EditorPanel_AddDrugClick;
+        EditorPanel.LanguageSelectionChanged += EditorPanel_LanguageSelectionChanged;
+        ClinicalAside.ExpandedChanged += ClinicalAside_ExpandedChanged;
         // Templates are applied on Loaded rather than in the constructor, so FindParentEtiketler
         // can reach the host through the tree.
         Loaded += FrmTarifEtiketi_Loaded;
@@ -1415,7 +1418,7 @@ public partial class FrmTarifEtiketi : UserControl, IContextSideMenuCollapseAwar
             var local = new BRIVETIX.LocalData.Services.LocalReceteService();
             // First row of an unfiltered query limited to one row. Non-positive numbers and any
             // exception give null.
-            var ilk = local.Sorgula(null, null, limit: 1).FirstOrDefault();
+            var ilk = local.Sorgula(null, null, take: 1).FirstOrDefault();
             return ilk is null ? null : ilk.No > 0 ? ilk.No : null;
         }
         catch

@@ -25,13 +25,13 @@ public partial class FrmYerliUrunEtiketi : UserControl
         // Created once, on the first Loaded event or the first template reload, whichever comes
         // first, and reused afterwards; the owner callback looks up the window at call time.
         _controller ??= new FreeLabelEtiketPageController(
-            pageId: "yerli-urun",
-            topToolbar: TopToolbar,
+            etiketTuru: "yerli-urun",
+            toolbar: TopToolbar,
             recordList: RecordList,
-            labelCard: LabelCard,
-            host: this,
-            getOwnerWindow: () => Window.GetWindow(this),
-            promptName: FrmYerliUrunKaydetDialog.PromptName);
+            card: LabelCard,
+            uiAnchor: this,
+            getOwner: () => Window.GetWindow(this),
+            promptNewName: FrmYerliUrunKaydetDialog.PromptName);
 
         _controller.EnsureInitialized();
     }

@@ -141,8 +141,8 @@ namespace BRIVETIX.App.Forms
             if (!ayarlar.IsLoaded)
                 await ayarlar.LoadAsync(ct).ConfigureAwait(true);
 
-            string? gorunAdi = ayarlar.GetValue(UygulamaAyar.UygulamaAyarKapsam.global, "Etiket.EczaneAdiGoster");
-            string? gorunTel = ayarlar.GetValue(UygulamaAyar.UygulamaAyarKapsam.global, "Etiket.EczaneTelefonGoster");
+            string? gorunAdi = ayarlar.GetValue(BRIVETIX.Shared.UygulamaAyar.UygulamaAyarKapsam.Firma, "Etiket.EczaneAdiGoster");
+            string? gorunTel = ayarlar.GetValue(BRIVETIX.Shared.UygulamaAyar.UygulamaAyarKapsam.Firma, "Etiket.EczaneTelefonGoster");
             // A missing or blank setting counts as shown; any other value except a
             // case-insensitive "true" hides the item, so "TRUE" shows it and "false" or "0" hides
             // it.
@@ -152,7 +152,7 @@ namespace BRIVETIX.App.Forms
                 || string.Equals(gorunTel, "true", StringComparison.OrdinalIgnoreCase);
 
             // The phone text for the label is passed as stored, without a fallback.
-            string? etikettekiTel = ayarlar.GetValue(UygulamaAyar.UygulamaAyarKapsam.global, "Etiket.EtiketteTelefon");
+            string? etikettekiTel = ayarlar.GetValue(BRIVETIX.Shared.UygulamaAyar.UygulamaAyarKapsam.Firma, "Etiket.EtiketteTelefon");
             LabelPreview.SetPharmacyContext(header, hesap, eczaneAdiGoster, telefonGoster, etikettekiTel);
         }
 

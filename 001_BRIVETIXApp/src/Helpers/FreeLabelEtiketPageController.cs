@@ -376,7 +376,7 @@ public sealed class FreeLabelEtiketPageController
                 // card receives only the primary content, and the secondary content is dropped.
                 if (_card.HasGondericiAliciComponent)
                 {
-                    _card.ApplyDualRoleContent(row.ContentXaml, row.ContentXamlSecondary, preserveDesignWhenStatic: true);
+                    _card.ApplyDualRoleContent(row.ContentXaml, row.ContentXamlSecondary, preferGonderici: true);
                 }
                 else if (!string.IsNullOrWhiteSpace(row.ContentXaml))
                 {

@@ -85,5 +85,7 @@ public sealed class FrmAyarUiBinder
                 SystemAd = t.SystemAd,
                 Deger = values.TryGetValue(t.SystemAd, out var v) && !string.IsNullOrWhiteSpace(v) ? v.Trim() : t.VarsayilanDeger
             })
+            .Concat(values.Where(kv => !UygulamaAyarCatalog.TryGet(kv.Key, out _))
+                .Select(kv => new AyarDegerItem { SystemAd = kv.Key, Deger = kv.Value }))
             .ToList();
 }

@@ -23,6 +23,7 @@ using System.Windows.Media;
 using System.Windows.Threading;
 using BRIVETIX.App.Constants;
 using BRIVETIX.App.Helpers;
+using BRIVETIX.App.Models;
 using BRIVETIX.App.Models.LabelDesign;
 
 namespace BRIVETIX.App.Components.LabelDesign;

@@ -18,6 +18,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Media;
+using BRIVETIX.App.Components.LabelDesign.Templates;
 using BRIVETIX.App.Constants;
 using BRIVETIX.App.Models.LabelDesign;
 using BRIVETIX.App.Services;
@@ -54,10 +55,10 @@ public partial class EtiketTasarlaModalContent : UserControl
     private string? _activeTemplateId;
     /// <summary>
     /// Settings scope that saved layouts were read from and are written to.
-    /// LoadUserTemplatesFromAyar sets it, and PersistUserTemplatesAsync may switch it from Chain to
-    /// Warehouse.
+    /// LoadUserTemplatesFromAyar sets it, and PersistUserTemplatesAsync may switch it from Firma to
+    /// Istemci.
     /// </summary>
-    private UygulamaAyarKapsam _sablonKapsam = UygulamaAyarKapsam.Warehouse;
+    private UygulamaAyarKapsam _sablonKapsam = UygulamaAyarKapsam.Istemci;
 
     public EtiketTasarlaModalContent()
     {
@@ -102,7 +103,7 @@ public partial class EtiketTasarlaModalContent : UserControl
         EtiketTuruHint.Text = "Etiket türü: " + _etiketTuru;
         _document = existing != null
             ? LabelDesignJson.Clone(existing)
-            : LabelDesignJson.Clone(LabelDesignTemplates.ForEtiketTuru(_etiketTuru).FirstOrDefault()?.Document
+            : LabelDesignJson.Clone(LabelDesignTemplateCatalog.ToInfos(_etiketTuru).FirstOrDefault()?.Document
                 ?? LabelDesignJson.CreateEmpty(_etiketTuru));
         // Forces the document's label type to match the dialog, even when the passed-in document
         // carries a different one.
@@ -113,8 +114,8 @@ public partial class EtiketTasarlaModalContent : UserControl
     }
 
     /// <summary>
-    /// Warehouse scope wins only when it holds a real list. A value that is blank, or exactly "[]"
-    /// after trimming (for example "  []  "), counts as empty and falls through to Chain.
+    /// Istemci scope wins only when it holds a real list. A value that is blank, or exactly "[]"
+    /// after trimming (for example "  []  "), counts as empty and falls through to Firma.
     /// </summary>
     private void LoadUserTemplatesFromAyar()
     {
@@ -122,21 +123,21 @@ public partial class EtiketTasarlaModalContent : UserControl
         _userTemplates.Clear();
         var ayarService = AppContext.Current.Ayarlar;
         var warehouseJson = ayarService.GetValue(
-            UygulamaAyarKapsam.Warehouse,
-            EtiketTasarimAyarKeys.SablonlarForKapsam(UygulamaAyarKapsam.Warehouse, _etiketTuru));
+            UygulamaAyarKapsam.Istemci,
+            EtiketTasarimAyarKeys.SablonlarForKapsam(UygulamaAyarKapsam.Istemci, _etiketTuru));
 
         if (!string.IsNullOrWhiteSpace(warehouseJson) && warehouseJson.Trim() != "[]")
         {
             // Remembers where the list came from, so later saves write back to the same scope.
-            _sablonKapsam = UygulamaAyarKapsam.Warehouse;
+            _sablonKapsam = UygulamaAyarKapsam.Istemci;
             _userTemplates.AddRange(LabelDesignUserTemplateJson.DeserializeList(warehouseJson));
             return;
         }
 
-        _sablonKapsam = UygulamaAyarKapsam.Chain;
+        _sablonKapsam = UygulamaAyarKapsam.Firma;
         var chainJson = ayarService.GetValue(
-            UygulamaAyarKapsam.Chain,
-            EtiketTasarimAyarKeys.SablonlarForKapsam(UygulamaAyarKapsam.Chain, _etiketTuru));
+            UygulamaAyarKapsam.Firma,
+            EtiketTasarimAyarKeys.SablonlarForKapsam(UygulamaAyarKapsam.Firma, _etiketTuru));
         _userTemplates.AddRange(LabelDesignUserTemplateJson.DeserializeList(chainJson));
     }
 
@@ -157,7 +158,7 @@ public partial class EtiketTasarlaModalContent : UserControl
         TemplateListHost.Children.Clear();
         TemplateListHost.Children.Add(CreateSectionHeader("Sistem şablonları"));
 
-        var templates = LabelDesignTemplates.ForEtiketTuru(_etiketTuru);
+        var templates = LabelDesignTemplateCatalog.ToInfos(_etiketTuru);
         foreach (var template in templates)
         {
             TemplateListHost.Children.Add(CreateSystemTemplateCard(template));
@@ -604,17 +605,17 @@ public partial class EtiketTasarlaModalContent : UserControl
             return false;
         }
 
-        // After a Chain save, reads the stored Chain value back. If it does not equal exactly the
-        // JSON sent, later saves in this dialog go to Warehouse scope instead.
-        if (requestedKapsam == UygulamaAyarKapsam.Chain &&
+        // After a Firma save, reads the stored Firma value back. If it does not equal exactly the
+        // JSON sent, later saves in this dialog go to Istemci scope instead.
+        if (requestedKapsam == UygulamaAyarKapsam.Firma &&
             !string.Equals(
                 AppContext.Current.Ayarlar.GetValue(
-                    UygulamaAyarKapsam.Chain,
-                    EtiketTasarimAyarKeys.SablonlarForKapsam(UygulamaAyarKapsam.Chain, _etiketTuru)),
+                    UygulamaAyarKapsam.Firma,
+                    EtiketTasarimAyarKeys.SablonlarForKapsam(UygulamaAyarKapsam.Firma, _etiketTuru)),
                 json,
                 StringComparison.Ordinal))
         {
-            _sablonKapsam = UygulamaAyarKapsam.Warehouse;
+            _sablonKapsam = UygulamaAyarKapsam.Istemci;
         }
 
         return true;

@@ -44,9 +44,9 @@ public partial class ContextSideMenuPrinterFooter : UserControl
         }
 
         var ayarlar = AppContext.Current.Ayarlar;
-        var printerName = ayarlar.GetValue(UygulamaAyarKapsam.Cihaz, "Yazici.YaziciAdi")?.Trim() ?? string.Empty;
+        var printerName = ayarlar.GetValue(UygulamaAyarKapsam.Istemci, "Yazici.YaziciAdi")?.Trim() ?? string.Empty;
         // Falls back to 203 when the setting is missing or not positive.
-        var dpi = ayarlar.GetInt(UygulamaAyarKapsam.Cihaz, "Yazici.Dpi", 203);
+        var dpi = ayarlar.GetInt(UygulamaAyarKapsam.Istemci, "Yazici.Dpi", 203);
         if (dpi <= 0)
             dpi = 203;
 
@@ -82,7 +82,7 @@ public partial class ContextSideMenuPrinterFooter : UserControl
         // A missing device type counts as "NoNetwork". "Network" reports whether the host is
         // running, "Client" reports whether the client is connected, and any other value requires
         // the name to match an installed printer, ignoring case.
-        var cihazTuru = ayarlar.GetValue(UygulamaAyarKapsam.Cihaz, "Yazici.CihazTuru")
+        var cihazTuru = ayarlar.GetValue(UygulamaAyarKapsam.Istemci, "Yazici.CihazTuru")
             ?? "NoNetwork";
 
         var lan = LanPrintRuntime.Current;

@@ -174,9 +174,9 @@ public partial class PrinterSettingsPanel : UserControl
 
         try
         {
-            // The port is read from the central-scope settings and is 19003 when unset.
+            // The port is read from the client-scope settings and is 19003 when unset.
             var port = AppContext.Current.Ayarlar.GetInt(
-                UygulamaAyarKapsam.Merkez,
+                UygulamaAyarKapsam.Istemci,
                 "Yazici.LanPort",
                 19003);
             // await using disposes the client after the ping, whether the ping succeeds or throws.
@@ -242,7 +242,7 @@ public partial class PrinterSettingsPanel : UserControl
                     // negative; for example, a stored 0 becomes 203.
                     var dpi = ayarlar.IsLoaded
                         ? ayarlar.GetInt(
-                            UygulamaAyarKapsam.Merkez,
+                            UygulamaAyarKapsam.Istemci,
                             "Yazici.Dpi",
                             203)
                         : 203;
@@ -250,7 +250,7 @@ public partial class PrinterSettingsPanel : UserControl
                         dpi = 203;
 
                     var driverRaw = ayarlar.IsLoaded
-                        ? ayarlar.GetValue(UygulamaAyarKapsam.Merkez, "Yazici.DriverHint")
+                        ? ayarlar.GetValue(UygulamaAyarKapsam.Istemci, "Yazici.DriverHint")
                         : "Auto";
                     var driverHint = driverRaw ?? "Auto";
 

@@ -24,6 +24,7 @@ using BRIVETIX.App.Components.Inputs;
 using BRIVETIX.App.Components.LabelDesign.Templates;
 using BRIVETIX.App.Constants;
 using BRIVETIX.App.Helpers;
+using BRIVETIX.App.Models;
 using BRIVETIX.App.Models.LabelDesign;
 using BRIVETIX.App.Services;
 using BRIVETIX.App.Services.Printing;

@@ -196,7 +196,7 @@ namespace BRIVETIX.App.Components.Widgets
                     SelectFontInCombo(CurrentFontFamily);
                 },
                 syncing => _syncingUi = syncing,
-                preferPrimaryGondericiAlici: preferGonderici);
+                preferGondericiRole: preferGonderici);
 
             // Bold and italic are not passed through the helper callbacks, so they are read from
             // the primary editable element here and the buttons are refreshed.
@@ -237,10 +237,10 @@ namespace BRIVETIX.App.Components.Widgets
                 return (_activeRoleIsGonderici ? _gondericiXaml : _aliciXaml) ?? string.Empty;
             }
 
-            // Otherwise wraps the editable element's resolved text, with long placeholders shown,
-            // as XAML; with no editing element the XAML holds empty text.
+            // Otherwise wraps the editable element's resolved text as XAML; with no editing element
+            // the XAML holds empty text.
             return FreeLabelStandaloneCardHelper.CapturePlainTextAsXaml(
-                _editingElement is null ? string.Empty : FreeLabelStandaloneCardHelper.ResolveEditableText(_editingElement, showLongPlaceholders: true));
+                _editingElement is null ? string.Empty : FreeLabelStandaloneCardHelper.ResolveEditableText(_editingElement, preferGonderici: true));
         }
 
         public string? CaptureGondericiContentXaml()

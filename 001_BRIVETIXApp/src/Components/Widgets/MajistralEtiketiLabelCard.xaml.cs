@@ -125,7 +125,7 @@ namespace BRIVETIX.App.Components.Widgets
                     SelectFontInCombo(CurrentFontFamily);
                 },
                 syncing => _syncingUi = syncing,
-                syncBindings: true);
+                preferGondericiRole: true);
 
             // The primary editable element then drives bold, italic and font, with "Segoe UI" used
             // when its font family is blank; if none is found, bold and italic keep their previous
@@ -153,10 +153,10 @@ namespace BRIVETIX.App.Components.Widgets
         {
             DesignCanvasView.EndInlineTextEdit(commit: true);
             // Converts the editing element's text to XAML, asking for the Alici variant
-            // (preferAlici: true); with no editing element an empty string is converted.
+            // (preferGonderici: false); with no editing element an empty string is converted.
             return FreeLabelStandaloneCardHelper.CapturePlainTextAsXaml(
                 _editingElement != null
-                    ? FreeLabelStandaloneCardHelper.ResolveEditableText(_editingElement, preferAlici: true)
+                    ? FreeLabelStandaloneCardHelper.ResolveEditableText(_editingElement, preferGonderici: false)
                     : string.Empty);
         }
 

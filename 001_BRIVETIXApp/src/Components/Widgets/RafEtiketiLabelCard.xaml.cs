@@ -59,7 +59,7 @@ public partial class RafEtiketiLabelCard : UserControl, IFreeLabelStandaloneCard
         {
             // Commits the inline edit first so the serialized JSON holds the typed text; with no
             // live document the result is an empty string.
-            DesignCanvasView.EndInlineTextEdit(saveContent: true);
+            DesignCanvasView.EndInlineTextEdit(commit: true);
             return _liveDocument != null ? LabelDesignJson.Serialize(_liveDocument) : string.Empty;
         }
     }
@@ -117,7 +117,7 @@ public partial class RafEtiketiLabelCard : UserControl, IFreeLabelStandaloneCard
                 SelectFontInCombo(CurrentFontFamily);
             },
             syncing => _syncingUi = syncing,
-            includeGondericiAlici: true);
+            preferGondericiRole: true);
         // Bold, italic and font come from the primary editable element; a blank font name is shown
         // as "Segoe UI".
         _editingElement = FreeLabelStandaloneCardHelper.FindPrimaryEditableElement(_liveDocument);
@@ -134,13 +134,13 @@ public partial class RafEtiketiLabelCard : UserControl, IFreeLabelStandaloneCard
     {
         // Same commit-before-export rule as DesignJson; the helper is given both the live document
         // and the caller's fallback.
-        DesignCanvasView.EndInlineTextEdit(saveContent: true);
+        DesignCanvasView.EndInlineTextEdit(commit: true);
         return FreeLabelStandaloneCardHelper.CapturePrintDocument(_liveDocument, fallback, null);
     }
 
     public string? CaptureContentXaml()
     {
-        DesignCanvasView.EndInlineTextEdit(saveContent: true);
+        DesignCanvasView.EndInlineTextEdit(commit: true);
         // With no editing element an empty string is wrapped, so the result still comes from
         // CapturePlainTextAsXaml.
         var text = _editingElement != null ? FreeLabelStandaloneCardHelper.ResolveEditableText(_editingElement, true) : string.Empty;

@@ -119,7 +119,7 @@ public partial class TarifEtiketiEditorPanel : UserControl
 
     public void ApplyDesignBindings(
         LabelDesignDocument document,
-        BRIVETIX.App.Helpers.LabelDesignBindingContext? context = null)
+        BRIVETIX.App.Models.LabelDesignBindingContext? context = null)
     {
         LabelListPanel.ApplyDesignBindings(document, context);
         HasLabels = LabelListPanel.HasAnyLabels;

@@ -429,7 +429,7 @@ public partial class TarifEtiketiLabelListPanel : UserControl
                 1,
                 false,
                 priceCard.CaptureLivePriceDetail(),
-                IsPriceDetailCard: true));
+                PrintTarif: true));
         }
 
         foreach (var child in LabelsGrid.Children)
@@ -467,8 +467,8 @@ public partial class TarifEtiketiLabelListPanel : UserControl
     }
 
     /// <summary>
-    /// IsUvhCapture is set when the usage view is showing or the UVH box is checked.
-    /// IsPriceDetailCard is set whenever the usage view is not showing. For example, view off and
+    /// PrintUvh is set when the usage view is showing or the UVH box is checked.
+    /// PrintTarif is set whenever the usage view is not showing. For example, view off and
     /// box checked gives (true, true), and view on gives (true, false).
     /// </summary>
     private static TarifEtiketiPrintCaptureItem CreateDrugCapture(
@@ -481,9 +481,9 @@ public partial class TarifEtiketiLabelListPanel : UserControl
         return new TarifEtiketiPrintCaptureItem(
             label,
             copies,
-            IsUvhCapture: isYellowCapture,
+            PrintUvh: isYellowCapture,
             PriceDetail: null,
-            IsPriceDetailCard: !isUvhView);
+            PrintTarif: !isUvhView);
     }
 
     /// <summary>

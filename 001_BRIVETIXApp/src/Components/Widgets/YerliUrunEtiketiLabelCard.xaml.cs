@@ -142,10 +142,10 @@ public partial class YerliUrunEtiketiLabelCard : UserControl, IFreeLabelStandalo
     {
         DesignCanvasView.EndInlineTextEdit(commit: true);
         // Yields an empty string when there is no target element. The text is resolved with
-        // isAlici: true.
+        // preferGonderici: false.
         var text = _editingElement == null
             ? string.Empty
-            : FreeLabelStandaloneCardHelper.ResolveEditableText(_editingElement, isAlici: true);
+            : FreeLabelStandaloneCardHelper.ResolveEditableText(_editingElement, preferGonderici: false);
         return FreeLabelStandaloneCardHelper.CapturePlainTextAsXaml(text);
     }
 

@@ -26,5 +26,7 @@ public enum LabelDesignElementType
 	Line,
 	Image,
 	FirmaBilgi,
-	GondericiAlici
+	GondericiAlici,
+	Freetext,
+	HizliEtiket
 }

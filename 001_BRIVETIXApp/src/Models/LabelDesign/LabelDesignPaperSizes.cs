@@ -18,7 +18,7 @@ public static class LabelDesignPaperSizes
     /// <summary>
     /// Order matters: the first entry is the fallback that Resolve returns for unknown keys.
     /// </summary>
-    public static IReadOnlyList<(string Key, string DisplayName, double Mm, double Height)> All { get; } =
+    public static IReadOnlyList<(string Key, string DisplayName, double WidthMm, double HeightMm)> All { get; } =
     [
         (Size50x30, "50x30 mm (5×3)", 50, 30),
         (Size50x40, "50x40 mm (5×4)", 50, 40),

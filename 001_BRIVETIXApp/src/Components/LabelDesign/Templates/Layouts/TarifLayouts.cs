@@ -106,7 +106,7 @@ public static class TarifLayouts
     private static LabelDesignDocument Sade53() => LabelLayoutBuilder
         .Create("tarif", "Sade (5×3)", LabelLayoutSize.Size53, "Tarif 5×3 Sade")
         .PharmacyHeader(0, 0, 22, 113, 8, 90, "Örnek Eczane")
-        .Bound("KullanimSatirlari", "Günde 1 Kez 1 Tablet", 24, 2, 162, 16, 9, true, "Center", foreground: "#FFFFFF", background: "#000000")
+        .Bound("KullanimSatirlari", "Günde 1 Kez 1 Tablet", 24, 2, 162, 16, 9, true, "Center", fg: "#FFFFFF", bg: "#000000")
         .Text("Hasta:", "Hasta:", 24, 22, 32, 12, 7, true, "Left")
         .Bound("HastaAdi", "AYŞE YILMAZ", 56, 22, 130, 12, 7, false, "Left")
         .Bound("IlacAdi", "PEDIFEN SURUP", 24, 38, 162, 16, 8, true, "Center")
@@ -126,7 +126,7 @@ public static class TarifLayouts
         .Bound("ReceteTarihi", "12.12.2025", 42, 36, 52, 12, 7, false, "Left")
         .Text("İlç Btş.:", "İlç Btş.:", 96, 36, 40, 12, 7, true, "Left")
         .Bound("IlacBitisTarihi", "16.12.2025", 136, 36, 50, 12, 7, false, "Left")
-        .Bound("KullanimSatirlari", "Günde 1 Kez 1 Tablet", 2, 52, 184, 18, 9.5, true, "Center", foreground: "#FFFFFF", background: "#000000")
+        .Bound("KullanimSatirlari", "Günde 1 Kez 1 Tablet", 2, 52, 184, 18, 9.5, true, "Center", fg: "#FFFFFF", bg: "#000000")
         .Bound("IlacAdi", "PEDIFEN SURUP", 2, 74, 184, 16, 8, true, "Center")
         .Bound("TarifAciklama", "Kullanmadan önce çalkalayınız.", 2, 94, 184, 54, 6.75, false, "Left")
         .Build();
@@ -143,7 +143,7 @@ public static class TarifLayouts
         .Bound("ReceteTarihi", "12.12.2025", 50, 36, 60, 12, 7, false, "Left")
         .Text("İlç Btş.:", "İlç Btş.:", 114, 36, 48, 12, 7, true, "Left")
         .Bound("IlacBitisTarihi", "16.12.2025", 162, 36, 62, 12, 7, false, "Left")
-        .Bound("KullanimSatirlari", "Günde 1 Kez 1 Tablet", 2, 52, 222, 18, 9.5, true, "Center", foreground: "#FFFFFF", background: "#000000")
+        .Bound("KullanimSatirlari", "Günde 1 Kez 1 Tablet", 2, 52, 222, 18, 9.5, true, "Center", fg: "#FFFFFF", bg: "#000000")
         .Bound("IlacAdi", "PEDIFEN SURUP", 2, 74, 222, 16, 8, true, "Center")
         .Bound("TarifAciklama", "Kullanmadan önce çalkalayınız.", 2, 94, 222, 54, 6.75, false, "Left")
         .Build();

@@ -227,6 +227,8 @@ namespace BRIVETIX.Shared.UygulamaAyar
                     null, "Widget JSON — tema, palet, arkaplan", false),
                 Tanim("app.istemci.arayan.widget.badge", "Arayan badge göster", "Arayan Widget", UygulamaAyarKapsam.Istemci, GenelAyarTur.Boolean, "true", 320,
                     null, "Badge SQL — Musteri & Evrak & Toplam arama", false),
+                Tanim("Yazici.EtiketBoyutu", "Etiket boyutu", "Yazıcı", UygulamaAyarKapsam.Istemci, GenelAyarTur.Secenek, "50x30", 10,
+                    "50x30\n50x40\n60x40"),
             };
 
             var dict = list.ToDictionary(x => x.SystemAd, x => x, StringComparer.OrdinalIgnoreCase);

@@ -1,12 +1,11 @@
 /*
- * Finds controls inside a panel by walking its visual tree depth first, in layout order. The
+ * Finds controls inside a panel by walking its logical tree depth first, in layout order. The
  * settings panels use these to reach the controls of their layout by type and position, or a
- * switch row by its label text. Nothing is found before the panel's visual tree exists (before it
- * is loaded).
+ * switch row by its label text. The logical tree exists as soon as the panel is built, so a
+ * collapsed settings tab is found too.
  */
 using System.Windows;
 using System.Windows.Controls;
-using System.Windows.Media;
 
 namespace BRIVETIX.App.Components.Inputs;
 
@@ -15,10 +14,8 @@ public static class VisualTreeLookup
     /// <summary>Every descendant of type T, parents before their children, in child order.</summary>
     public static IEnumerable<T> FindAll<T>(this DependencyObject root) where T : DependencyObject
     {
-        var count = VisualTreeHelper.GetChildrenCount(root);
-        for (var i = 0; i < count; i++)
+        foreach (var child in LogicalTreeHelper.GetChildren(root).OfType<DependencyObject>())
         {
-            var child = VisualTreeHelper.GetChild(root, i);
             if (child is T match)
                 yield return match;
 

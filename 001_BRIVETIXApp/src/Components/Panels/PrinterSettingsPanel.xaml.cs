@@ -51,6 +51,7 @@ public partial class PrinterSettingsPanel : UserControl
     public PrinterSettingsPanel()
     {
         InitializeComponent();
+        EtiketBoyutuSelect.ItemsSource = LabelDesignPaperSizes.PrinterOptions.Select(o => o.DisplayName).ToList();
         Loaded += OnLoaded;
         // Sets the role sections for the selector's starting value before any settings are
         // applied.

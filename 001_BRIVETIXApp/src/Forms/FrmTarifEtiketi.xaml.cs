@@ -71,9 +71,14 @@ public partial class FrmTarifEtiketi : UserControl, IContextSideMenuCollapseAwar
     private double? _stackedCardWidthLock;
     /// <summary>
     /// Server prescription number of the loaded prescription, or null when the record has none or a
-    /// non-positive one. EnsureAktifVeyaSonReceteAsync compares against it to skip a reload.
+    /// non-positive one.
     /// </summary>
     private int? _aktifReceteNo;
+    /// <summary>
+    /// Local number of the prescription last loaded from the local store.
+    /// EnsureAktifVeyaSonReceteAsync compares against it to skip a reload.
+    /// </summary>
+    private int? _aktifLocalReceteNo;
     /// <summary>
     /// Trimmed e-prescription number, or null when blank. It is handed to the emanet dialog.
     /// </summary>
@@ -1328,6 +1333,7 @@ public partial class FrmTarifEtiketi : UserControl, IContextSideMenuCollapseAwar
                 return Task.CompletedTask;
 
             var detail = BRIVETIX.App.Helpers.LocalReceteMapper.ToDetayResponse(local);
+            _aktifLocalReceteNo = localReceteNo;
             // A null or non-positive server number becomes null.
             _aktifReceteNo = local.SunucuReceteNo is > 0 ? local.SunucuReceteNo : null;
             _aktifEReceteNumara = string.IsNullOrWhiteSpace(local.EReceteNumara) ? null : local.EReceteNumara.Trim();
@@ -1390,13 +1396,13 @@ public partial class FrmTarifEtiketi : UserControl, IContextSideMenuCollapseAwar
             // the loaded one. For example, with nothing pending, local 42, and 42 already loaded
             // with labels, nothing reloads.
             var ciftPendingReceteNo = AppContext.Current.ReceteCapture.PendingReceteNo;
-            int? hedef = ciftPendingReceteNo ?? ResolveLocalSonReceteNo() ?? _aktifReceteNo;
+            int? hedef = ciftPendingReceteNo ?? ResolveLocalSonReceteNo() ?? _aktifLocalReceteNo;
 
             // No usable target leaves the screen as it is.
             if (hedef is null || hedef <= 0)
                 return;
 
-            if (hedef == _aktifReceteNo && _sourceDrugLabels.Count > 0)
+            if (hedef == _aktifLocalReceteNo && _sourceDrugLabels.Count > 0)
                 return;
 
             await LoadFromLocalReceteAsync(hedef.Value).ConfigureAwait(true);

@@ -10,7 +10,8 @@
  * - report events in one batch, marked synced once the ingest call accepts them;
  * - crash reports in one batch, when the firm wants them, until the ingest call answers that they
  *   are disabled.
- * Nothing is sent before the flags arrive. A failure of one round is left to the next.
+ * Nothing is sent before the flags arrive; a round without them asks for them first. A failure of
+ * one round is left to the next.
  */
 using System;
 using System.Collections.Generic;
@@ -96,10 +97,18 @@ public sealed class ReceteGonderimService : IDisposable
             cokmeKapali = _cokmeKapali;
         }
 
-        if (bayraklar is null || !AppContext.IsInitialized)
+        if (!AppContext.IsInitialized)
             return;
 
         var anahtar = AppContext.Current.IstemciAnahtar;
+        if (bayraklar is null)
+        {
+            // Start may run before the flags could be fetched (App starts it either way).
+            var yanit = await AppContext.Current.Api.GetClientFirmaVeriGonderimAsync(anahtar, token);
+            if (!yanit.Success || yanit.Data is null)
+                return;
+            ApplyFirmaFlags(bayraklar = yanit.Data);
+        }
 
         if (bayraklar.VeriGonderebilir)
             await ReceteleriGonderAsync(bayraklar, anahtar, token);

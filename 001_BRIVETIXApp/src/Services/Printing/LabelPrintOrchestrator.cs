@@ -5,8 +5,8 @@
  * LocalThermalPrintService packs and sends; any other Windows printer gets colour pages at 300 DPI.
  * On a LAN client (Yazici.CihazTuru "Client") the pages are packed here and sent to the main
  * computer, which passes them to its printer. Rendering runs on the calling (UI) thread; raw bytes
- * go out on a pool thread. A missing printer is shown to the owner and thrown as an
- * InvalidOperationException, which the label screens catch.
+ * go out on a pool thread. A missing printer (none chosen, or not installed on this Windows host)
+ * is shown to the owner and thrown as an InvalidOperationException, which the label screens catch.
  */
 using System.Windows;
 using BRIVETIX.App.Components.LabelDesign.Templates;
@@ -101,7 +101,8 @@ public sealed class LabelPrintOrchestrator
             var lanClient = string.Equals(cihazTuru, "Client", StringComparison.OrdinalIgnoreCase);
             var printerName = ayarlar.GetValue(UygulamaAyarKapsam.Istemci, "Yazici.YaziciAdi")?.Trim() ?? string.Empty;
             if (!lanClient
-                && (printerName.Length == 0 || printerName.Contains("bulunamadi", StringComparison.OrdinalIgnoreCase)))
+                && (printerName.Length == 0 || printerName.Contains("bulunamadi", StringComparison.OrdinalIgnoreCase)
+                    || UygulamaAyarValueCodec.IndexOfPrinterName(UygulamaAyarValueCodec.GetInstalledPrinterNames(), printerName) < 0))
             {
                 const string mesaj = "Yazıcı seçilmedi. Ayarlar > Yazıcı bölümünden bir yazıcı seçin.";
                 AppNotificationService.ShowWarning(owner, "Yazdır", mesaj);

@@ -303,12 +303,13 @@ namespace BRIVETIX.App.Forms
             ApplyTurBadge(selected.Tur);
             ApplyKapsamBadge(selected.Kapsam);
 
-            // The service call finishes before the local flag changes, so if it throws, the item
+            // The service call finishes before the local flag changes, so if it fails, the item
             // stays unread and no counts change. Setting Okundu raises change notifications that
             // hide the unread dot and un-bold the title.
             if (!selected.Okundu)
             {
-                await _service.MarkOkunduAsync(selected.No);
+                if (!await _service.MarkOkunduAsync(selected.No))
+                    return;
                 selected.Okundu = true;
                 UpdateFilterChipLabels();
                 ApplyFilters(selectFirst: false);

@@ -1,10 +1,12 @@
 /*
  * Builds the template list a label page offers for one label type: the built-in templates of
- * LabelDesignTemplateCatalog first, then the pharmacy's own templates from their settings JSON,
+ * LabelDesignTemplateCatalog first, those of the printer's label size (Yazici.EtiketBoyutu,
+ * workstation scope) ahead of the rest, then the pharmacy's own templates from their settings JSON,
  * newest first. ResolveActive picks the entry with the given id, or the first one.
  */
 using BRIVETIX.App.Components.LabelDesign.Templates;
 using BRIVETIX.App.Models.LabelDesign;
+using BRIVETIX.Shared.UygulamaAyar;
 
 namespace BRIVETIX.App.Helpers;
 
@@ -12,7 +14,9 @@ public static class LabelDesignTemplateListHelper
 {
     public static IReadOnlyList<LabelDesignSelectableTemplate> ForEtiketTuru(string etiketTuru, string? userTemplatesJson)
     {
-        var list = LabelDesignTemplateCatalog.ForEtiketTuru(etiketTuru)
+        var list = LabelDesignTemplateCatalog.ForEtiketTuru(
+                etiketTuru,
+                AppContext.Current.Ayarlar.GetValue(UygulamaAyarKapsam.Istemci, "Yazici.EtiketBoyutu"))
             .Select(t => new LabelDesignSelectableTemplate
             {
                 Id = t.TemplateId,

@@ -2,7 +2,7 @@
  * Holds the account's profile photo for every view that shows the avatar. RefreshFromApiAsync asks
  * the account call for the photo's path and version; LoadFromApiAsync downloads the photo from the
  * API host unless that same path and version is already shown, and a blank path clears it.
- * A failed download keeps the photo shown. ApplyBytes shows an image at once (for example the
+ * A failed download keeps the photo shown; only the caller's cancellation ends it. ApplyBytes shows an image at once (for example the
  * photo just uploaded). Changed is raised whenever CurrentImage changes; ApplyToBrush puts it
  * into a view's brush.
  */
@@ -67,18 +67,17 @@ public sealed class ProfilFotoProvider
         if (surum is not null)
             adres += (adres.Contains('?') ? "&" : "?") + "v=" + Uri.EscapeDataString(surum.ToString() ?? string.Empty);
 
-        byte[] bytes;
         try
         {
-            bytes = await Http.Value.GetByteArrayAsync(adres, cancellationToken);
+            ApplyBytes(await Http.Value.GetByteArrayAsync(adres, cancellationToken));
         }
-        catch (HttpRequestException)
+        catch (Exception) when (!cancellationToken.IsCancellationRequested)
         {
-            // The photo is not essential: the one shown stays, and the caller's own steps go on.
+            // The photo is not essential: after a failed or timed-out download, or bytes that are
+            // not an image, the one shown stays and the caller's own steps go on.
             return;
         }
 
-        ApplyBytes(bytes);
         _yuklenenAnahtar = anahtar;
     }
 

@@ -5,7 +5,8 @@
  * pharmacy programs listed in VeriAlma.SecilenUygulamalar (one per line), anything else turns
  * capture off. Applying a method stops the running engine first.
  *
- * A captured page is read by BRIVETIX.Medula.Istemci.Receteolustur, carried into a prescription
+ * A captured page is read by BRIVETIX.Medula.Istemci.Receteolustur (a page with no e-prescription
+ * number and no drugs, such as a timed-out session, is passed over), carried into a prescription
  * save request, split by LocalReceteMapper and stored by LocalReceteService.SaveFromCapture, which
  * keeps one record per e-prescription version. The stored record's number becomes PendingReceteNo
  * and PendingReceteChanged announces it (from the capture thread), so the main window opens it.
@@ -112,7 +113,8 @@ public sealed class ReceteCaptureCoordinator
         {
             using var istemci = new Istemci();
             var durum = istemci.Receteolustur(sayfa);
-            if (!durum.Durum || durum.Deger is not Recete recete)
+            if (!durum.Durum || durum.Deger is not Recete recete
+                || (string.IsNullOrWhiteSpace(recete.EReceteNumara) && recete.IlacListesi.Count == 0))
                 return;
 
             var (draft, ilaclar, tanilar) = LocalReceteMapper.FromMedulaRequest(ToKaydetRequest(recete));

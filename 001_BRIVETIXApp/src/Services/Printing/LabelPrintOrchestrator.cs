@@ -7,7 +7,10 @@
  * computer, which passes them to its printer. Rendering runs on the calling (UI) thread; raw bytes
  * go out on a pool thread. A missing printer (none chosen, or not installed on this Windows host)
  * is shown to the owner and thrown as an InvalidOperationException, which the label screens catch.
+ * Any other failure of the print path (settings, LAN, packing, spooler) leaves as an IOException
+ * with its message, so the screens show it.
  */
+using System.IO;
 using System.Windows;
 using BRIVETIX.App.Components.LabelDesign.Templates;
 using BRIVETIX.App.Helpers;
@@ -91,6 +94,7 @@ public sealed class LabelPrintOrchestrator
             throw new InvalidOperationException("Yazdırma zaten devam ediyor.");
 
         IsBusy = true;
+        var yaziciYok = false;
         try
         {
             var ayarlar = AppContext.Current.Ayarlar;
@@ -106,6 +110,7 @@ public sealed class LabelPrintOrchestrator
             {
                 const string mesaj = "Yazıcı seçilmedi. Ayarlar > Yazıcı bölümünden bir yazıcı seçin.";
                 AppNotificationService.ShowWarning(owner, "Yazdır", mesaj);
+                yaziciYok = true;
                 throw new InvalidOperationException(mesaj);
             }
 
@@ -157,6 +162,10 @@ public sealed class LabelPrintOrchestrator
             }
 
             service.PrintColorPages(colorPages, profile);
+        }
+        catch (InvalidOperationException ex) when (!yaziciYok)
+        {
+            throw new IOException(ex.Message, ex);
         }
         finally
         {

@@ -242,11 +242,7 @@ public partial class FrmSizinTarifleriniz : UserControl
         try
         {
             var istemciAnahtar = AppContext.Current.IstemciAnahtar;
-            var response = result.Action == TarifOzellestirmeDialogAction.Save
-                ? await AppContext.Current.Api.SaveClientIlacTarifOzellestirmeAsync(
-                    TarifOzellestirmeApiMapper.ToSaveRequest(istemciAnahtar, barkod, result.State))
-                : await AppContext.Current.Api.DeleteClientIlacTarifOzellestirmeAsync(
-                    new ClientIlacTarifOzellestirmeDeleteRequest { IstemciAnahtar = istemciAnahtar, Barkod = barkod });
+            var response = await TarifOzellestirmeApiMapper.SendDialogResultAsync(istemciAnahtar, barkod, result);
             if (!response.Success)
             {
                 AppNotificationService.ShowWarning(this, Baslik, response.Message ?? "Tarif kaydedilemedi.");

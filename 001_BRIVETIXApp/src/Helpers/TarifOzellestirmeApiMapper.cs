@@ -2,8 +2,11 @@
  * Converts a drug's saved dosage customisation between the API's form (the shared IlacTarif
  * enums and one text set per language code) and the TarifOzellestirmeState the dialogs edit. The
  * save scope maps Firma to every computer of the pharmacy and Istemci to this computer.
+ * SendDialogResultAsync hands a dialog's result to the API: Save stores the state, RestoreDefault
+ * removes the customisation so the default text applies again.
  */
 using BRIVETIX.App.Models;
+using BRIVETIX.Shared.Models;
 using BRIVETIX.Shared.Models.IlacTarif;
 using BRIVETIX.Shared.Models.Requests;
 using BRIVETIX.Shared.Models.Responses;
@@ -42,6 +45,13 @@ public static class TarifOzellestirmeApiMapper
             }),
         IsSaved = kayit.HasKayit
     };
+
+    public static Task<ApiResponse<ClientIlacTarifOzellestirmeResponse>> SendDialogResultAsync(
+        string istemciAnahtar, string barkod, TarifOzellestirmeDialogResult result) =>
+        result.Action == TarifOzellestirmeDialogAction.Save
+            ? AppContext.Current.Api.SaveClientIlacTarifOzellestirmeAsync(ToSaveRequest(istemciAnahtar, barkod, result.State))
+            : AppContext.Current.Api.DeleteClientIlacTarifOzellestirmeAsync(
+                new ClientIlacTarifOzellestirmeDeleteRequest { IstemciAnahtar = istemciAnahtar, Barkod = barkod });
 
     /// <summary>A state with no meal-timing choice (None) is saved as Prospektus.</summary>
     public static ClientIlacTarifOzellestirmeSaveRequest ToSaveRequest(string istemciAnahtar, string barkod, TarifOzellestirmeState state) => new()

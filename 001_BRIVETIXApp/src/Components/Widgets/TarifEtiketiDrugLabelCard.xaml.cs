@@ -234,11 +234,7 @@ public partial class TarifEtiketiDrugLabelCard : UserControl
             if (result is null)
                 return;
 
-            var response = result.Action == TarifOzellestirmeDialogAction.Save
-                ? await AppContext.Current.Api.SaveClientIlacTarifOzellestirmeAsync(
-                    TarifOzellestirmeApiMapper.ToSaveRequest(istemciAnahtar, barkod, result.State))
-                : await AppContext.Current.Api.DeleteClientIlacTarifOzellestirmeAsync(
-                    new ClientIlacTarifOzellestirmeDeleteRequest { IstemciAnahtar = istemciAnahtar, Barkod = barkod });
+            var response = await TarifOzellestirmeApiMapper.SendDialogResultAsync(istemciAnahtar, barkod, result);
             if (!response.Success)
             {
                 AppNotificationService.ShowWarning(this, "Tarif Özelleştirme", response.Message ?? "Tarif kaydedilemedi.");

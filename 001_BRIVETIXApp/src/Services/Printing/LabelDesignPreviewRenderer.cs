@@ -30,25 +30,7 @@ public static class LabelDesignPreviewRenderer
         return Convert.ToBase64String(stream.ToArray());
     }
 
-    public static BitmapImage? FromBase64(string? base64)
-    {
-        if (string.IsNullOrWhiteSpace(base64))
-            return null;
-        try
-        {
-            using var stream = new MemoryStream(Convert.FromBase64String(base64));
-            var image = new BitmapImage();
-            image.BeginInit();
-            image.CacheOption = BitmapCacheOption.OnLoad;
-            image.StreamSource = stream;
-            image.EndInit();
-            image.Freeze();
-            return image;
-        }
-        catch
-        {
-            // Text that is not base64 or not an image gives no preview.
-            return null;
-        }
-    }
+    /// <summary>Text that is not base64 or not an image gives no preview.</summary>
+    public static BitmapImage? FromBase64(string? base64) =>
+        string.IsNullOrWhiteSpace(base64) ? null : LabelDesignImageLoader.TryLoad("data:image/png;base64," + base64);
 }

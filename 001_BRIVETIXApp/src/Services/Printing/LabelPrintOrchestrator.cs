@@ -12,7 +12,6 @@
  */
 using System.IO;
 using System.Windows;
-using BRIVETIX.App.Components.LabelDesign.Templates;
 using BRIVETIX.App.Helpers;
 using BRIVETIX.App.Models;
 using BRIVETIX.App.Models.LabelDesign;
@@ -76,16 +75,13 @@ public sealed class LabelPrintOrchestrator
 
     /// <summary>
     /// A fresh document of the label type's template: the given id, else the workstation's active
-    /// one, among the saved and built-in templates; else the built-in default for the printer's
-    /// paper size (Yazici.EtiketBoyutu, 50x30 when unset).
+    /// one, among the saved and built-in templates; else the first built-in one of the printer's
+    /// paper size (the list puts Yazici.EtiketBoyutu's designs first).
     /// </summary>
     internal static LabelDesignDocument? ResolveTemplateDocument(UygulamaAyarService ayarlar, string etiketTuru, string? templateId)
     {
         var list = LabelDesignTemplateListHelper.ForEtiketTuru(etiketTuru, ayarlar.GetEtiketSablonlarJson(etiketTuru));
-        return LabelDesignTemplateListHelper.ResolveActive(list, templateId ?? ayarlar.GetAktifSablonId(etiketTuru))?.CreateDocument()
-               ?? LabelDesignTemplateCatalog.ResolveDefault(
-                   etiketTuru,
-                   ayarlar.GetValue(UygulamaAyarKapsam.Istemci, "Yazici.EtiketBoyutu") ?? "50x30")?.CreateDocument();
+        return LabelDesignTemplateListHelper.ResolveActive(list, templateId ?? ayarlar.GetAktifSablonId(etiketTuru))?.CreateDocument();
     }
 
     public async Task PrintAsync(IReadOnlyList<LabelPrintRequestItem> items, DependencyObject owner)

@@ -174,6 +174,7 @@ public partial class DrugNameAutocompleteInput : UserControl
 
     private void CloseSuggestions()
     {
+        _searchCts?.Cancel();
         CloseSuggestionsPopup();
 
         // The placeholder returns only when the field is blank and unfocused; a focused empty box

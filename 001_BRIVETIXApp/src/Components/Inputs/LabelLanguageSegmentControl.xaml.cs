@@ -185,6 +185,8 @@ public partial class LabelLanguageSegmentControl : UserControl
 
         if (!animate)
         {
+            SelectionPill.BeginAnimation(Canvas.LeftProperty, null);
+            SelectionPill.BeginAnimation(WidthProperty, null);
             Canvas.SetLeft(SelectionPill, location.X);
             SelectionPill.Width = width;
             SelectionPill.RenderTransform = Transform.Identity;

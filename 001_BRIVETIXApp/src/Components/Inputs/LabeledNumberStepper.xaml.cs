@@ -241,10 +241,10 @@ public partial class LabeledNumberStepper : UserControl
     }
 
     /// <summary>
-    /// Math.Clamp throws when its minimum exceeds its maximum, so Max must stay at or above max(0,
-    /// Min) whenever a value is clamped.
+    /// Math.Clamp throws when its minimum exceeds its maximum, so while Max is below max(0, Min)
+    /// the lower bound is used as the upper bound as well.
     /// </summary>
-    private int Clamp(int value) => Math.Clamp(value, EffectiveMin, Max);
+    private int Clamp(int value) => Math.Clamp(value, EffectiveMin, Math.Max(EffectiveMin, Max));
 
     private void SetValueFromUserInput(int candidate)
     {

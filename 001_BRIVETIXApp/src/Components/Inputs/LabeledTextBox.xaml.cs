@@ -196,7 +196,7 @@ public partial class LabeledTextBox : UserControl
     {
         InputBorder.BorderBrush = new SolidColorBrush((Color)ColorConverter.ConvertFromString("#0073FD")!);
         // Clears the placeholder so the user starts typing into an empty box.
-        if (InputBox.Text == Placeholder)
+        if (string.IsNullOrWhiteSpace(Text) && InputBox.Text == Placeholder)
         {
             InputBox.Text = string.Empty;
         }

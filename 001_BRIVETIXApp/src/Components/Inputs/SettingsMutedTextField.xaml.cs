@@ -117,7 +117,9 @@ public partial class SettingsMutedTextField
         // itself rather than into a separate hint element.
         if (d is SettingsMutedTextField c && string.IsNullOrEmpty(c.Text))
         {
+            c._isUpdating = true;
             c.InputBox.Text = e.NewValue?.ToString() ?? string.Empty;
+            c._isUpdating = false;
         }
     }
 

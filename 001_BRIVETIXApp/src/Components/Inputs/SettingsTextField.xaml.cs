@@ -202,7 +202,14 @@ public partial class SettingsTextField : UserControl
         if (d is SettingsTextField field)
         {
             field.ApplyMaxLength();
-            // The existing editor is kept, so this only builds one if none exists yet.
+            // A Digits editor holds the digit limit it was built with, so it is rebuilt here;
+            // other editors are kept and this only builds one if none exists yet.
+            if (field.MaskKind == SettingsTextFieldMaskKind.Digits)
+            {
+                field._maskEditor?.Detach();
+                field._maskEditor = null;
+                field.SyncInputFromTextProperty(field.Text);
+            }
             field.EnsureMaskEditor();
         }
     }

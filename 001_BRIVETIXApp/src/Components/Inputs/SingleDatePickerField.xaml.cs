@@ -151,7 +151,7 @@ public partial class SingleDatePickerField : UserControl
         }
 
         // Clicks on this control itself, including its text box, leave the popup open.
-        if (e.OriginalSource is DependencyObject source && (source == this || IsAncestorOf(source)))
+        if (e.OriginalSource is DependencyObject source && (source == this || ((source is System.Windows.Media.Visual || source is System.Windows.Media.Media3D.Visual3D) && IsAncestorOf(source))))
         {
             return;
         }

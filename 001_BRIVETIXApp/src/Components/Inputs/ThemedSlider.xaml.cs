@@ -40,7 +40,7 @@ public partial class ThemedSlider : UserControl
             nameof(Value),
             typeof(double),
             typeof(ThemedSlider),
-            new PropertyMetadata(0.0));
+            new FrameworkPropertyMetadata(0.0, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault));
 
     public string Label
     {

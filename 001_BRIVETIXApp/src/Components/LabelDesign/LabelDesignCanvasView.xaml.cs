@@ -383,6 +383,24 @@ public partial class LabelDesignCanvasView : UserControl
                 el.PropertyChanged += OnElementChanged;
         }
 
+        // A Reset carries no OldItems, so the current contents are resubscribed once each and a
+        // selection no longer in the document is dropped. Other removed elements unhook on their
+        // next change in OnElementChanged.
+        if (e.Action == NotifyCollectionChangedAction.Reset && _document != null)
+        {
+            foreach (var el in _document.Elements)
+            {
+                el.PropertyChanged -= OnElementChanged;
+                el.PropertyChanged += OnElementChanged;
+            }
+
+            if (_selected != null && !_document.Elements.Any(x => ReferenceEquals(x, _selected)))
+            {
+                _selected.PropertyChanged -= OnElementChanged;
+                _selected = null;
+            }
+        }
+
         if (e.OldItems != null)
         {
             foreach (LabelDesignElement el in e.OldItems)
@@ -437,7 +455,14 @@ public partial class LabelDesignCanvasView : UserControl
             return;
         }
 
-        // An element that has no view yet triggers a full rebuild.
+        // An element that is no longer in the document is unhooked; any other element that has no
+        // view yet triggers a full rebuild.
+        if (_document == null || !_document.Elements.Any(x => ReferenceEquals(x, element)))
+        {
+            element.PropertyChanged -= OnElementChanged;
+            return;
+        }
+
         RebuildAll();
     }
 

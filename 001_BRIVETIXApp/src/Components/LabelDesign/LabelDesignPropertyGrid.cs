@@ -674,9 +674,8 @@ public partial class LabelDesignPropertyGrid : UserControl
             Margin = new Thickness(0)
         };
 
-        System.ComponentModel.DependencyPropertyDescriptor
-            .FromProperty(SettingsTextField.TextProperty, typeof(SettingsTextField))
-            ?.AddValueChanged(field, (_, _) =>
+        AddTrackedValueChanged(System.ComponentModel.DependencyPropertyDescriptor
+            .FromProperty(SettingsTextField.TextProperty, typeof(SettingsTextField)), field, (_, _) =>
             {
                 if (_suppress)
                 {
@@ -736,7 +735,7 @@ public partial class LabelDesignPropertyGrid : UserControl
             }
         }
 
-        return $"{widthMm:0.##}x{heightMm:0.##}";
+        return FormattableString.Invariant($"{widthMm:0.##}x{heightMm:0.##}");
     }
 
     /// <summary>
@@ -1172,9 +1171,8 @@ public partial class LabelDesignPropertyGrid : UserControl
             Margin = new Thickness(0, 0, 0, 12)
         };
 
-        System.ComponentModel.DependencyPropertyDescriptor
-            .FromProperty(SettingsTextField.TextProperty, typeof(SettingsTextField))
-            ?.AddValueChanged(field, (_, _) =>
+        AddTrackedValueChanged(System.ComponentModel.DependencyPropertyDescriptor
+            .FromProperty(SettingsTextField.TextProperty, typeof(SettingsTextField)), field, (_, _) =>
             {
                 if (_suppress)
                 {
@@ -1221,9 +1219,8 @@ public partial class LabelDesignPropertyGrid : UserControl
             Margin = new Thickness(0, 0, 0, 12)
         };
 
-        System.ComponentModel.DependencyPropertyDescriptor
-            .FromProperty(LabeledSelect.SelectedIndexProperty, typeof(LabeledSelect))
-            ?.AddValueChanged(select, (_, _) =>
+        AddTrackedValueChanged(System.ComponentModel.DependencyPropertyDescriptor
+            .FromProperty(LabeledSelect.SelectedIndexProperty, typeof(LabeledSelect)), select, (_, _) =>
             {
                 if (_suppress)
                 {
@@ -1281,9 +1278,8 @@ public partial class LabelDesignPropertyGrid : UserControl
             Margin = new Thickness(0, 0, 0, 12)
         };
 
-        System.ComponentModel.DependencyPropertyDescriptor
-            .FromProperty(LabeledToggleRow.IsOnProperty, typeof(LabeledToggleRow))
-            ?.AddValueChanged(row, (_, _) =>
+        AddTrackedValueChanged(System.ComponentModel.DependencyPropertyDescriptor
+            .FromProperty(LabeledToggleRow.IsOnProperty, typeof(LabeledToggleRow)), row, (_, _) =>
             {
                 if (_suppress)
                 {
@@ -1296,6 +1292,37 @@ public partial class LabelDesignPropertyGrid : UserControl
             });
 
         host.Children.Add(row);
+    }
+
+    /// <summary>
+    /// Holds the value-changed handler only while the element is loaded, so the descriptor's table
+    /// lets go of controls that leave the tree.
+    /// </summary>
+    internal static void AddTrackedValueChanged(System.ComponentModel.DependencyPropertyDescriptor? descriptor, FrameworkElement element, EventHandler handler)
+    {
+        if (descriptor is null)
+        {
+            return;
+        }
+
+        descriptor.AddValueChanged(element, handler);
+        var attached = true;
+        element.Loaded += (_, _) =>
+        {
+            if (!attached)
+            {
+                descriptor.AddValueChanged(element, handler);
+                attached = true;
+            }
+        };
+        element.Unloaded += (_, _) =>
+        {
+            if (attached)
+            {
+                descriptor.RemoveValueChanged(element, handler);
+                attached = false;
+            }
+        };
     }
 
     private static TextBlock CreateHint(string text)

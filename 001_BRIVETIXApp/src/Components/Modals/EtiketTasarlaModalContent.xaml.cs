@@ -486,6 +486,7 @@ public partial class EtiketTasarlaModalContent : UserControl
         // the list.
         if (!await PersistUserTemplatesAsync())
         {
+            _userTemplates.Remove(created);
             return;
         }
 

@@ -49,6 +49,7 @@ public partial class GecmisRecetelerModalContent : UserControl
             AttachFilterHandlers();
             ApplyFilters();
         };
+        Unloaded += (_, _) => DetachFilterHandlers();
     }
 
     public GecmisReceteRowModel? SelectedRow => _selectedRow;
@@ -95,11 +96,27 @@ public partial class GecmisRecetelerModalContent : UserControl
         _filterHandlersAttached = true;
         DependencyPropertyDescriptor
             .FromProperty(LabeledTextBox.TextProperty, typeof(LabeledTextBox))
-            ?.AddValueChanged(AdSoyadInput, (_, _) => ApplyFilters());
+            ?.AddValueChanged(AdSoyadInput, OnFilterTextChanged);
         DependencyPropertyDescriptor
             .FromProperty(LabeledTextBox.TextProperty, typeof(LabeledTextBox))
-            ?.AddValueChanged(EReceteInput, (_, _) => ApplyFilters());
+            ?.AddValueChanged(EReceteInput, OnFilterTextChanged);
     }
+
+    private void DetachFilterHandlers()
+    {
+        if (!_filterHandlersAttached)
+        {
+            return;
+        }
+
+        _filterHandlersAttached = false;
+        var descriptor = DependencyPropertyDescriptor
+            .FromProperty(LabeledTextBox.TextProperty, typeof(LabeledTextBox));
+        descriptor?.RemoveValueChanged(AdSoyadInput, OnFilterTextChanged);
+        descriptor?.RemoveValueChanged(EReceteInput, OnFilterTextChanged);
+    }
+
+    private void OnFilterTextChanged(object? sender, EventArgs e) => ApplyFilters();
 
     private void ApplyFilters()
     {
@@ -144,6 +161,7 @@ public partial class GecmisRecetelerModalContent : UserControl
                 if (_selectedRow != null && queriedRows.All(r => r.LocalReceteNo != _selectedRow.LocalReceteNo))
                 {
                     _selectedRow = queriedRows.Count > 0 ? queriedRows[0] : null;
+                    SyncSelectionVisuals();
                 }
                 return;
             }
@@ -178,6 +196,7 @@ public partial class GecmisRecetelerModalContent : UserControl
         if (_selectedRow != null && filteredRows.All(r => r.LocalReceteNo != _selectedRow.LocalReceteNo))
         {
             _selectedRow = filteredRows.Count > 0 ? filteredRows[0] : null;
+            SyncSelectionVisuals();
         }
     }
 

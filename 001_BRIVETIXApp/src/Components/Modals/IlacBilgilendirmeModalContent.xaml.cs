@@ -369,7 +369,7 @@ public partial class IlacBilgilendirmeModalContent : UserControl
         textStack.Children.Add(titleBlock);
         textStack.Children.Add(bodyBlock);
 
-        var row = new StackPanel { Orientation = System.Windows.Controls.Orientation.Horizontal };
+        var row = new DockPanel { LastChildFill = true };
         row.Children.Add(icon);
         row.Children.Add(textStack);
 

@@ -131,6 +131,9 @@ public partial class SizinTarifYeniOzellestirmeModalContent : UserControl
                     Barkod = barkod
                 });
 
+            if (!string.Equals(barkod, _selectedBarkod, StringComparison.Ordinal))
+                return;
+
             // A failed call, an empty payload or no stored record leaves the form as it is.
             if (!response.Success || response.Data == null || !response.Data.HasKayit)
                 return;
@@ -143,6 +146,7 @@ public partial class SizinTarifYeniOzellestirmeModalContent : UserControl
 
             // Only languages in the record are replaced; the other languages keep their current
             // text.
+            SaveCurrentLanguage();
             foreach (var pair in kayitliState.DilMetinleri)
                 _state.DilMetinleri[pair.Key] = pair.Value.Clone();
 

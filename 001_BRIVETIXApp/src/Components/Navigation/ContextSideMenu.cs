@@ -367,6 +367,11 @@ public partial class ContextSideMenu : UserControl
         PlayExitAnimation(() =>
         {
             _isAnimating = false;
+            if (IsExpanded)
+            {
+                ApplyExpandedState(animate: true);
+                return;
+            }
             ExpandedChanged?.Invoke(this, false);
         });
     }

@@ -148,7 +148,13 @@ public partial class TabbedRecordListSidebar : System.Windows.Controls.UserContr
         _activeTabKey = key;
         // The tab highlight moves at once; the event waits for the animation's midpoint.
         RebuildTabs();
-        AnimateContentSwitch(() => ActiveTabChanged?.Invoke(this, _activeTabKey));
+        AnimateContentSwitch(() =>
+        {
+            if (key == _activeTabKey)
+            {
+                ActiveTabChanged?.Invoke(this, key);
+            }
+        });
     }
 
     private void AnimateContentSwitch(Action onMidpoint)
@@ -462,6 +468,7 @@ public partial class TabbedRecordListSidebar : System.Windows.Controls.UserContr
         SearchPlaceholder.Visibility = string.IsNullOrEmpty(SearchBox.Text)
             ? System.Windows.Visibility.Visible
             : System.Windows.Visibility.Collapsed;
+        SyncSelectAllState();
         RebuildItems();
     }
 

@@ -424,6 +424,6 @@ public partial class PrinterSettingsPanel : UserControl
         catch { }
 
         // Returned when no interface gives such an address or when listing the interfaces throws.
-        return "192.168.1.42";
+        return string.Empty;
     }
 }

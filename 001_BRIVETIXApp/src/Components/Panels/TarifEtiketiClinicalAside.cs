@@ -30,7 +30,7 @@ public partial class TarifEtiketiClinicalAside : UserControl
 
     /// <summary>
     /// True only while the exit storyboard runs; ApplyExpandedState returns before touching the
-    /// content while it is set.
+    /// content while it is set, unless the change expands the panel again.
     /// </summary>
     private bool _isAnimating;
     /// <summary>
@@ -38,6 +38,10 @@ public partial class TarifEtiketiClinicalAside : UserControl
     /// skips ApplyExpandedState there.
     /// </summary>
     private bool _suppressExpandAnimation;
+    /// <summary>
+    /// Bumped to invalidate a pending exit completion; only the completion of the latest exit acts.
+    /// </summary>
+    private int _exitAnimationVersion;
 
     public event EventHandler<bool>? ExpandedChanged;
     public event RoutedEventHandler? RefreshClick;
@@ -76,6 +80,7 @@ public partial class TarifEtiketiClinicalAside : UserControl
     public void HidePanelImmediate()
     {
         _isAnimating = false;
+        _exitAnimationVersion++;
         _suppressExpandAnimation = true;
         SetCurrentValue(IsExpandedProperty, false);
         _suppressExpandAnimation = false;
@@ -114,10 +119,16 @@ public partial class TarifEtiketiClinicalAside : UserControl
         ContentHost.RenderTransform = new TranslateTransform(0, 0);
 
         var storyboard = CreateSlideFadeStoryboard(ContentHost, fromOpacity: 1, toOpacity: 0, fromX: 0, toX: 12);
+        var version = ++_exitAnimationVersion;
         // Resets the content to the same collapsed state as the non-animated branch before handing
         // control back to the caller.
         storyboard.Completed += (_, _) =>
         {
+            if (version != _exitAnimationVersion)
+            {
+                return;
+            }
+
             ContentHost.Visibility = Visibility.Collapsed;
             ContentHost.Opacity = 0;
             ContentHost.RenderTransform = Transform.Identity;
@@ -179,11 +190,17 @@ public partial class TarifEtiketiClinicalAside : UserControl
         Visibility = Visibility.Visible;
         PanelBorder.Visibility = Visibility.Visible;
 
-        // During an exit, a new change only updates the icon. The pending completion still
-        // collapses the content and raises ExpandedChanged(false).
+        // During an exit, a new collapse only updates the icon. An expand cancels the pending
+        // completion so it no longer collapses the content or raises ExpandedChanged(false).
         if (_isAnimating)
         {
-            return;
+            if (!IsExpanded)
+            {
+                return;
+            }
+
+            _isAnimating = false;
+            _exitAnimationVersion++;
         }
 
         if (IsExpanded)

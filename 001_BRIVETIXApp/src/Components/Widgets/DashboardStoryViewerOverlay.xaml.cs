@@ -269,6 +269,11 @@ public partial class DashboardStoryViewerOverlay : UserControl
 
     private void Timer_Tick(object? sender, EventArgs e)
     {
+        if (_isPaused && Mouse.LeftButton == MouseButtonState.Released)
+        {
+            _isPaused = false;
+        }
+
         if (_isPaused || _stories.Count == 0)
         {
             return;

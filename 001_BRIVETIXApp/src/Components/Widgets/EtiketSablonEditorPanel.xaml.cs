@@ -123,10 +123,11 @@ public partial class EtiketSablonEditorPanel : UserControl
         // keep the same order and length.
         ZoomSelect.ItemsSource = new[] { "1x", "1.5x", "2x", "3x" };
         ZoomSelect.SelectedIndex = 0;
-        // Listens for `SelectedIndex` changes through the dependency-property descriptor; the `?.`
-        // skips the hookup if the descriptor comes back null.
-        DependencyPropertyDescriptor.FromProperty(SettingsCompactSelect.SelectedIndexProperty, typeof(SettingsCompactSelect))
-            ?.AddValueChanged(ZoomSelect, (_, _) => ApplyZoom());
+        // Listens for `SelectedIndex` changes through the dependency-property descriptor while the
+        // combo is loaded; the hookup is skipped if the descriptor comes back null.
+        LabelDesignPropertyGrid.AddTrackedValueChanged(
+            DependencyPropertyDescriptor.FromProperty(SettingsCompactSelect.SelectedIndexProperty, typeof(SettingsCompactSelect)),
+            ZoomSelect, (_, _) => ApplyZoom());
 
         // Makes the toggle's look match the canvas's starting `ShowTypeBadgesAlways` value before
         // any click.
@@ -143,9 +144,9 @@ public partial class EtiketSablonEditorPanel : UserControl
         // Fills the combo before the change listener is attached, so filling it can't trigger a
         // reload.
         PopulateEtiketTuruSelect();
-        DependencyPropertyDescriptor
-            .FromProperty(LabeledSelect.SelectedIndexProperty, typeof(LabeledSelect))
-            ?.AddValueChanged(EtiketTuruSelect, (_, _) => OnEtiketTuruSelectChanged());
+        LabelDesignPropertyGrid.AddTrackedValueChanged(
+            DependencyPropertyDescriptor.FromProperty(LabeledSelect.SelectedIndexProperty, typeof(LabeledSelect)),
+            EtiketTuruSelect, (_, _) => OnEtiketTuruSelectChanged());
 
         // Arrow buttons step the palette sideways; every scroll or resize rechecks which arrows
         // are usable.
@@ -951,6 +952,8 @@ public partial class EtiketSablonEditorPanel : UserControl
         var existing = isSystemActive
             ? null
             : _userTemplates.FirstOrDefault(t => string.Equals(t.Id, _activeTemplateId, StringComparison.Ordinal));
+        var previousActiveId = _activeTemplateId;
+        LabelDesignUserTemplate? inserted = null;
 
         if (existing != null)
         {
@@ -978,12 +981,21 @@ public partial class EtiketSablonEditorPanel : UserControl
             entry.Document.Version = 2;
             _userTemplates.Insert(0, entry);
             _activeTemplateId = entry.Id;
+            inserted = entry;
         }
 
-        // If writing the list fails, `PersistUserTemplatesAsync` has already shown a warning; the
+        // If writing the list fails, `PersistUserTemplatesAsync` has already shown a warning; a
+        // newly inserted entry is taken back out and the previous active id restored, and the
         // name update, list refresh and active-id save are then skipped.
         if (!await PersistUserTemplatesAsync())
+        {
+            if (inserted != null)
+            {
+                _userTemplates.Remove(inserted);
+                _activeTemplateId = previousActiveId;
+            }
             return;
+        }
         _document.Name = name;
         RebuildTemplateList();
         await PersistAktifSablonAsync();
@@ -1012,11 +1024,17 @@ public partial class EtiketSablonEditorPanel : UserControl
         };
         entry.Document.Name = name;
         entry.Document.Version = 2;
+        var previousActiveId = _activeTemplateId;
         _userTemplates.Insert(0, entry);
         _activeTemplateId = entry.Id;
 
+        // A failed write takes the new entry back out and restores the previous active id.
         if (!await PersistUserTemplatesAsync())
+        {
+            _userTemplates.Remove(entry);
+            _activeTemplateId = previousActiveId;
             return;
+        }
         _document.Name = name;
         RebuildTemplateList();
         await PersistAktifSablonAsync();

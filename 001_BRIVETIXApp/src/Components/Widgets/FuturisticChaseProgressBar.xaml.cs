@@ -180,7 +180,10 @@ public partial class FuturisticChaseProgressBar : UserControl
         };
 
         // Hunter breathe (infinite pulse)
-        var scaleAnim = new DoubleAnimationUsingKeyFrames();
+        var scaleAnim = new DoubleAnimationUsingKeyFrames
+        {
+            RepeatBehavior = RepeatBehavior.Forever
+        };
         scaleAnim.KeyFrames.Add(
             new EasingDoubleKeyFrame(1.0, KeyTime.FromTimeSpan(TimeSpan.Zero)));
         scaleAnim.KeyFrames.Add(
@@ -202,7 +205,10 @@ public partial class FuturisticChaseProgressBar : UserControl
         sb.Children.Add(scaleAnimY);
 
         // Classic chase mouth
-        var bite = new DoubleAnimationUsingKeyFrames();
+        var bite = new DoubleAnimationUsingKeyFrames
+        {
+            RepeatBehavior = RepeatBehavior.Forever
+        };
         bite.KeyFrames.Add(new DiscreteDoubleKeyFrame(1.0, KeyTime.FromTimeSpan(TimeSpan.Zero)));
         // The wedge's height drops to 15% from 140 ms to 280 ms, then stays full until 560 ms.
         bite.KeyFrames.Add(new DiscreteDoubleKeyFrame(0.15, KeyTime.FromTimeSpan(TimeSpan.FromMilliseconds(140))));
@@ -246,7 +252,8 @@ public partial class FuturisticChaseProgressBar : UserControl
     {
         var anim = new DoubleAnimationUsingKeyFrames
         {
-            BeginTime = TimeSpan.FromSeconds(delaySec)
+            BeginTime = TimeSpan.FromSeconds(delaySec),
+            RepeatBehavior = RepeatBehavior.Forever
         };
         anim.KeyFrames.Add(new LinearDoubleKeyFrame(0, KeyTime.FromTimeSpan(TimeSpan.Zero)));
         // Opacity rises to 1 in 90 ms, fades to 0 by 480 ms and stays 0 until 800 ms.

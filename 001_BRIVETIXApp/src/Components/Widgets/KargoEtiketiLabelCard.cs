@@ -133,6 +133,7 @@ namespace BRIVETIX.App.Components.Widgets
             // the placeholder state.
             Loaded += (_, _) =>
             {
+                SetValueChangedHandlers(true);
                 EnsureFontsLoaded();
 
                 if (_liveDocument is null)
@@ -145,13 +146,34 @@ namespace BRIVETIX.App.Components.Widgets
             // null-conditional skips the subscription if no descriptor is returned.
             DependencyPropertyDescriptor
                 .FromProperty(Inputs.SettingsCompactSelect.SelectedIndexProperty, typeof(Inputs.SettingsCompactSelect))
-                ?.AddValueChanged(FontSelect, (_, _) => OnFontSelectionChanged());
+                ?.AddValueChanged(FontSelect, OnFontSelectValueChanged);
 
             // Same pattern for the toggle; its handler is gated by _suppressToggleHandler when the
             // value is set in code.
             DependencyPropertyDescriptor
                 .FromProperty(KargoSenderReceiverToggle.IsGondericiSelectedProperty, typeof(KargoSenderReceiverToggle))
-                ?.AddValueChanged(SenderReceiverToggle, (_, _) => OnSenderReceiverToggleChanged());
+                ?.AddValueChanged(SenderReceiverToggle, OnToggleValueChanged);
+
+            Unloaded += (_, _) => SetValueChangedHandlers(false);
+        }
+
+        private void OnFontSelectValueChanged(object? sender, EventArgs e) => OnFontSelectionChanged();
+
+        private void OnToggleValueChanged(object? sender, EventArgs e) => OnSenderReceiverToggleChanged();
+
+        private void SetValueChangedHandlers(bool attach)
+        {
+            var fontDescriptor = DependencyPropertyDescriptor
+                .FromProperty(Inputs.SettingsCompactSelect.SelectedIndexProperty, typeof(Inputs.SettingsCompactSelect));
+            var toggleDescriptor = DependencyPropertyDescriptor
+                .FromProperty(KargoSenderReceiverToggle.IsGondericiSelectedProperty, typeof(KargoSenderReceiverToggle));
+            fontDescriptor?.RemoveValueChanged(FontSelect, OnFontSelectValueChanged);
+            toggleDescriptor?.RemoveValueChanged(SenderReceiverToggle, OnToggleValueChanged);
+            if (attach)
+            {
+                fontDescriptor?.AddValueChanged(FontSelect, OnFontSelectValueChanged);
+                toggleDescriptor?.AddValueChanged(SenderReceiverToggle, OnToggleValueChanged);
+            }
         }
 
         /// <summary>

@@ -208,6 +208,7 @@ namespace BRIVETIX.App.Components.Widgets
             {
                 GroupTabsHost.Visibility = Visibility.Collapsed;
                 PopupTitle.Text = "Şablonlar";
+                EmptyHint.Text = "Henüz şablon yok. Hazır Şablonlar’dan oluşturup kaydedin.";
                 EmptyHint.Visibility = _templates.Count == 0 ? Visibility.Visible : Visibility.Collapsed;
                 foreach (var template in _templates)
                 {

@@ -52,6 +52,8 @@ public partial class RafEtiketiLabelCard : UserControl, IFreeLabelStandaloneCard
     /// skipped.
     /// </summary>
     private LabelDesignElement? _editingElement;
+    private System.ComponentModel.DependencyPropertyDescriptor? _fontSelectDescriptor;
+    private bool _fontSelectSubscribed;
 
     public string DesignJson
     {
@@ -87,17 +89,38 @@ public partial class RafEtiketiLabelCard : UserControl, IFreeLabelStandaloneCard
         // ApplyDesignDocument call made earlier is not overwritten.
         Loaded += (_, _) =>
         {
+            SubscribeFontSelect();
             EnsureFontsLoaded();
             if (_liveDocument == null)
                 ResetDocument();
         };
 
         // Font choices are observed through value changes of SelectedIndexProperty on FontSelect;
-        // the null-conditional skips the subscription when no descriptor is returned.
-        System.ComponentModel.DependencyPropertyDescriptor
-            .FromProperty(Inputs.SettingsCompactSelect.SelectedIndexProperty, typeof(Inputs.SettingsCompactSelect))
-            ?.AddValueChanged(FontSelect, (_, _) => OnFontSelectionChanged());
+        // the subscription is skipped when no descriptor is returned, removed on unload and
+        // restored on load.
+        _fontSelectDescriptor = System.ComponentModel.DependencyPropertyDescriptor
+            .FromProperty(Inputs.SettingsCompactSelect.SelectedIndexProperty, typeof(Inputs.SettingsCompactSelect));
+        SubscribeFontSelect();
+        Unloaded += (_, _) => UnsubscribeFontSelect();
     }
+
+    private void SubscribeFontSelect()
+    {
+        if (_fontSelectSubscribed || _fontSelectDescriptor == null)
+            return;
+        _fontSelectDescriptor.AddValueChanged(FontSelect, OnFontSelectValueChanged);
+        _fontSelectSubscribed = true;
+    }
+
+    private void UnsubscribeFontSelect()
+    {
+        if (!_fontSelectSubscribed || _fontSelectDescriptor == null)
+            return;
+        _fontSelectDescriptor.RemoveValueChanged(FontSelect, OnFontSelectValueChanged);
+        _fontSelectSubscribed = false;
+    }
+
+    private void OnFontSelectValueChanged(object? sender, EventArgs e) => OnFontSelectionChanged();
 
     public void ApplyDesignDocument(LabelDesignDocument document)
     {

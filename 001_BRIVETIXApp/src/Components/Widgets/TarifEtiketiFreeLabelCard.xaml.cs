@@ -61,6 +61,9 @@ public partial class TarifEtiketiFreeLabelCard : UserControl
     /// ApplyAlignment always sets every paragraph to the same value.
     /// </summary>
     private TextAlignment _currentAlignment = TextAlignment.Center;
+    private static readonly DependencyPropertyDescriptor? SelectedIndexDescriptor =
+        DependencyPropertyDescriptor.FromProperty(SettingsCompactSelect.SelectedIndexProperty, typeof(SettingsCompactSelect));
+    private readonly EventHandler _fontSelectionHandler;
 
     public TarifEtiketiFreeLabelCard()
     {
@@ -74,15 +77,17 @@ public partial class TarifEtiketiFreeLabelCard : UserControl
         // is still empty, so text from an earlier ApplyDesignDocument or Label assignment is kept.
         Loaded += (_, _) =>
         {
+            SelectedIndexDescriptor?.RemoveValueChanged(FontSelect, _fontSelectionHandler);
+            SelectedIndexDescriptor?.AddValueChanged(FontSelect, _fontSelectionHandler);
             EnsureFontsLoaded();
             if (Editor.Document.Blocks.Count == 0)
                 ResetDocument();
         };
         // FontSelect's selection change is observed through a property descriptor. The ?. means no
         // handler is attached if the descriptor lookup returns null.
-        DependencyPropertyDescriptor
-            .FromProperty(SettingsCompactSelect.SelectedIndexProperty, typeof(SettingsCompactSelect))
-            ?.AddValueChanged(FontSelect, (_, _) => OnFontSelectionChanged());
+        _fontSelectionHandler = (_, _) => OnFontSelectionChanged();
+        SelectedIndexDescriptor?.AddValueChanged(FontSelect, _fontSelectionHandler);
+        Unloaded += (_, _) => SelectedIndexDescriptor?.RemoveValueChanged(FontSelect, _fontSelectionHandler);
     }
 
     public event RoutedEventHandler? DeleteClick;
@@ -311,9 +316,13 @@ public partial class TarifEtiketiFreeLabelCard : UserControl
             Editor.Document.PagePadding = new Thickness(0);
 
             // After the rebuild, the fields and toolbar visuals are brought into line with the new
-            // paragraph. The font combo is not changed here.
+            // paragraph. The font combo is set to the design's font when that font is listed.
             _currentFontSize = textElement.FontSize;
             _currentAlignment = alignment;
+            EnsureFontsLoaded();
+            var fontIndex = _fontNames.FindIndex(n => n.Equals(textElement.FontFamily, StringComparison.OrdinalIgnoreCase));
+            if (fontIndex >= 0)
+                FontSelect.SelectedIndex = fontIndex;
             SyncFontSizeLabel();
             SyncStyleButtons();
             SyncAlignmentButtons();

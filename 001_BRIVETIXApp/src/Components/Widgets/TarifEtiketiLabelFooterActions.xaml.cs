@@ -6,6 +6,7 @@
  * Hosts call SetSonraTeslimCheckedSilent to change the later-delivery flag without raising
  * SonraTeslimCheckedChanged.
  */
+using System;
 using System.ComponentModel;
 using System.Windows;
 using System.Windows.Controls;
@@ -28,8 +29,8 @@ public partial class TarifEtiketiLabelFooterActions : UserControl
             new FrameworkPropertyMetadata(false, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault, OnIsSonraTeslimCheckedChanged));
 
     /// <summary>
-    /// Has no change callback; the constructor attaches the tooltip sync through a property
-    /// descriptor instead.
+    /// Has no change callback; the tooltip sync is attached through a property descriptor while
+    /// the control is loaded instead.
     /// </summary>
     public static readonly DependencyProperty IsUvhCheckedProperty =
         DependencyProperty.Register(
@@ -67,21 +68,30 @@ public partial class TarifEtiketiLabelFooterActions : UserControl
     /// </summary>
     private bool _suppressSonraTeslimChanged;
 
+    private readonly EventHandler _uvhCheckedChangedHandler;
+
     public TarifEtiketiLabelFooterActions()
     {
         InitializeComponent();
+        // Updates the print checkbox tooltip on every IsUvhChecked change, whether it comes from
+        // the checkbox binding or from the host.
+        _uvhCheckedChangedHandler = (_, _) => SyncUvhPrintTooltip(IsUvhChecked);
         // Change callbacks run only when a value changes, so a value left at false would never
         // style the toggle or set the print tooltip; this sync on load covers that case.
         Loaded += (_, _) =>
         {
+            DependencyPropertyDescriptor
+                .FromProperty(IsUvhCheckedProperty, typeof(TarifEtiketiLabelFooterActions))
+                ?.AddValueChanged(this, _uvhCheckedChangedHandler);
             SyncUvhViewToggleVisual(IsUvhViewActive);
             SyncUvhPrintTooltip(IsUvhChecked);
         };
-        // Updates the print checkbox tooltip on every IsUvhChecked change, whether it comes from
-        // the checkbox binding or from the host.
-        DependencyPropertyDescriptor
-            .FromProperty(IsUvhCheckedProperty, typeof(TarifEtiketiLabelFooterActions))
-            ?.AddValueChanged(this, (_, _) => SyncUvhPrintTooltip(IsUvhChecked));
+        Unloaded += (_, _) =>
+        {
+            DependencyPropertyDescriptor
+                .FromProperty(IsUvhCheckedProperty, typeof(TarifEtiketiLabelFooterActions))
+                ?.RemoveValueChanged(this, _uvhCheckedChangedHandler);
+        };
     }
 
     public bool IsSonraTeslimChecked

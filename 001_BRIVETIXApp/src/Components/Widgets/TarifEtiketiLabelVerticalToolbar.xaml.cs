@@ -110,10 +110,16 @@ namespace BRIVETIX.App.Components.Widgets
                 SyncMultiplierVisual();
             };
 
-            // Registered for this instance, so the icons follow the flag whether the checkbox or
-            // an outside binding changes it.
+            // Registered for this instance while it is loaded, so the icons follow the flag whether
+            // the checkbox or an outside binding changes it.
             var dpd = DependencyPropertyDescriptor.FromProperty(IsPrintMultiplierCheckedProperty, typeof(TarifEtiketiLabelVerticalToolbar));
-            dpd?.AddValueChanged(this, (_, _) => SyncMultiplierVisual());
+            EventHandler onMultiplierChanged = (_, _) => SyncMultiplierVisual();
+            Loaded += (_, _) =>
+            {
+                dpd?.RemoveValueChanged(this, onMultiplierChanged);
+                dpd?.AddValueChanged(this, onMultiplierChanged);
+            };
+            Unloaded += (_, _) => dpd?.RemoveValueChanged(this, onMultiplierChanged);
         }
 
         public void SetCopyCount(int copyCount)

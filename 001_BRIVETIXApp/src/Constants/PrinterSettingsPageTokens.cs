@@ -141,7 +141,7 @@ public static class PrinterSettingsPageTokens
     public const string MutedPanelBackground = "#F2F4F7";
 
     /// <summary>Figma node 435:24525 — Cihaz Bilgileri border (#c3c5d9 16%).</summary>
-    public const string MutedPanelBorder = "#C3C5D929";
+    public const string MutedPanelBorder = "#29C3C5D9";
 
     /// <summary>
     /// Muted panels use 12 rounding and 17 padding on every side.
@@ -272,7 +272,7 @@ public static class PrinterSettingsPageTokens
     public const string TerminalsHeaderBackground = "#F2F4F7";
 
     /// <summary>Console Terminaller header border — #c3c5d9 5%.</summary>
-    public const string TerminalsHeaderBorder = "#C3C5D90D";
+    public const string TerminalsHeaderBorder = "#0DC3C5D9";
 
     /// <summary>Console Terminaller liste min yüksekliği (Figma node 437:25118).</summary>
     public const double TerminalsEmptyHeight = 140;

@@ -48,8 +48,12 @@ namespace BRIVETIX.App.Forms
             QuickCardsScroll.PreviewMouseLeftButtonDown += QuickCardsScroll_PreviewMouseLeftButtonDown;
             QuickCardsScroll.PreviewMouseMove += QuickCardsScroll_PreviewMouseMove;
             QuickCardsScroll.PreviewMouseLeftButtonUp += QuickCardsScroll_PreviewMouseLeftButtonUp;
-            // Any loss of capture ends the drag, so no armed state is left behind.
-            QuickCardsScroll.LostMouseCapture += (_, _) => EndDrag();
+            // Losing the strip's own capture ends the drag, so no armed state is left behind. A card
+            // element losing its capture to the strip bubbles here too and is ignored.
+            QuickCardsScroll.LostMouseCapture += (_, e) =>
+            {
+                if (ReferenceEquals(e.OriginalSource, QuickCardsScroll)) EndDrag();
+            };
 
             Loaded += FrmDashboard_Loaded;
         }

@@ -108,6 +108,8 @@ namespace BRIVETIX.App.Forms
             {
                 await _service.MarkIzlemeAsync(card.No, izlenmis: 1);
                 RefreshCardsFromService();
+                if (_activeVideoNo != card.No)
+                    return;
                 // Falls back to the clicked card if the refreshed list no longer holds it.
                 var updated = _cards.FirstOrDefault(c => c.No == card.No) ?? card;
                 DetailHost.Apply(EgitimVideoUiMapper.ToDetail(updated, _cards));

@@ -157,7 +157,9 @@ public partial class FrmGeriBildirimDialog : Window
             }
 
             AppNotificationService.ShowSuccess(this, "Geri bildirim",
-                response.Message ?? "Geri bildirim firmanız adına kaydedildi.");
+                string.IsNullOrWhiteSpace(response.Message)
+                    ? "Geri bildirim firmanız adına kaydedildi."
+                    : response.Message);
             DialogResult = true;
             Close();
         }

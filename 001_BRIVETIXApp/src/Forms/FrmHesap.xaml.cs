@@ -361,6 +361,11 @@ public partial class FrmHesap : UserControl
         try
         {
             var ilceler = await _ilIlceService.LoadIlcelerAsync(il.No);
+            if (_activeIlNo != ilNo)
+            {
+                return;
+            }
+
             ContactCard.IlceSelect.SetItemsAndSelect(ilceler);
             // Re-enabled only when the record is editable, as SetEditable does.
             ContactCard.IlceSelect.IsEnabled = _service.Current?.Duzenlenebilir ?? false;

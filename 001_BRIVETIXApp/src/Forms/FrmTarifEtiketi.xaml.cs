@@ -466,13 +466,23 @@ public partial class FrmTarifEtiketi : UserControl, IContextSideMenuCollapseAwar
                     EtiketteTelefonOverride = telOverride,
                 };
         }
-        catch (InvalidOperationException)
+        catch (InvalidOperationException ioe)
         {
+            // The orchestrator has already warned of a missing printer; a refused settings load
+            // is reported here.
+            if (!AppContext.Current.Ayarlar.IsLoaded)
+            {
+                AppNotificationService.ShowError(
+                    this,
+                    "Yazdır",
+                    ioe.Message,
+                    AppErrorDetail.FromException(ioe, "FrmTarifEtiketi.Yazdir"));
+            }
         }
         catch (Exception outer)
         {
-            // Reached for any exception except InvalidOperationException, which ends the print
-            // with no message.
+            // Reached for any exception except InvalidOperationException, which is handled
+            // above.
             AppNotificationService.ShowError(
                 this,
                 "Yazdır",
@@ -1116,6 +1126,7 @@ public partial class FrmTarifEtiketi : UserControl, IContextSideMenuCollapseAwar
     {
         // The dialog gets the first non-blank patient name, or null. New rows are appended after
         // the existing source labels.
+        SyncSourceFromEditor();
         var patientName = _sourceDrugLabels.FirstOrDefault(l => !string.IsNullOrWhiteSpace(l.PatientName))?.PatientName;
         var selected = FrmIlacEkleDialog.Show(Window.GetWindow(this), patientName);
         if (selected is null || selected.Count == 0)
@@ -1396,6 +1407,8 @@ public partial class FrmTarifEtiketi : UserControl, IContextSideMenuCollapseAwar
             // the loaded one. For example, with nothing pending, local 42, and 42 already loaded
             // with labels, nothing reloads.
             var ciftPendingReceteNo = AppContext.Current.ReceteCapture.PendingReceteNo;
+            if (ciftPendingReceteNo is null && _sourceDrugLabels.Count > 0)
+                return;
             int? hedef = ciftPendingReceteNo ?? ResolveLocalSonReceteNo() ?? _aktifLocalReceteNo;
 
             // No usable target leaves the screen as it is.

@@ -1,5 +1,5 @@
 /*
- * Shows the startup window: a bar fills over two seconds of stopwatch time, the status line
+ * Shows the startup window: a bar fills over two seconds, or the longer requested minimum, of stopwatch time, the status line
  * changes text at most twice, and RunAsync returns a task that completes when the bar is full or
  * the window closes. RunAsync resets the state, shows the window and starts a timer. Each OnTick
  * turns elapsed time into a progress value from 0 to 1, and that value drives both UpdateProgress
@@ -69,9 +69,9 @@ public partial class SplashScreen : Window
 
     public Task RunAsync(TimeSpan minimumDuration)
     {
-        // Every run lasts two seconds, so progress is elapsed ms / 2000; for example, 500 ms gives
-        // 0.25.
-        _duration = TimeSpan.FromSeconds(2);
+        // A run lasts two seconds, or the requested minimum if longer, so progress is elapsed ms /
+        // duration ms; for example, with two seconds 500 ms gives 0.25.
+        _duration = minimumDuration > TimeSpan.FromSeconds(2) ? minimumDuration : TimeSpan.FromSeconds(2);
         // RunContinuationsAsynchronously stops awaiting code from running inside TrySetResult, so
         // OnTick reaches Close() before the caller continues.
         _tcs = new TaskCompletionSource<bool>(TaskCreationOptions.RunContinuationsAsynchronously);

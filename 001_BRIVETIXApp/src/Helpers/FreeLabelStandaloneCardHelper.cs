@@ -491,7 +491,8 @@ public static class FreeLabelStandaloneCardHelper
         // When the design has no element the editor can write to, a Text element is added with a
         // 16-unit left inset, a 28-unit top inset and 40 as each side's minimum. For a 300 by 200
         // canvas it sits at (16, 28) and measures 268 by 152.
-        if (FindPrimaryEditableElement(design) == null && FindGondericiAliciElement(design) == null)
+        if (FindPrimaryEditableElement(design) == null && FindGondericiAliciElement(design) == null
+            && !IsTextEditable(syncTarget))
         {
             var element = new LabelDesignElement
             {

@@ -21,8 +21,15 @@ public static class OverlayDialogWindowHelper
 
         if (dialog.Owner is { } owner)
         {
-            owner.LocationChanged += (_, _) => FitToOwner(dialog);
-            owner.SizeChanged += (_, _) => FitToOwner(dialog);
+            System.EventHandler onMove = (_, _) => FitToOwner(dialog);
+            SizeChangedEventHandler onSize = (_, _) => FitToOwner(dialog);
+            owner.LocationChanged += onMove;
+            owner.SizeChanged += onSize;
+            dialog.Closed += (_, _) =>
+            {
+                owner.LocationChanged -= onMove;
+                owner.SizeChanged -= onSize;
+            };
         }
     }
 

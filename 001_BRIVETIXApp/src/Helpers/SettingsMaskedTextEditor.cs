@@ -55,6 +55,16 @@ internal sealed class SettingsMaskedTextEditor
         DataObject.AddPastingHandler(_textBox, OnPaste);
     }
 
+    /// <summary>
+    /// Unhooks the box's input handlers, so an editor that is replaced stops taking input.
+    /// </summary>
+    public void Detach()
+    {
+        _textBox.PreviewTextInput -= OnPreviewTextInput;
+        _textBox.PreviewKeyDown -= OnPreviewKeyDown;
+        DataObject.RemovePastingHandler(_textBox, OnPaste);
+    }
+
     public void SetFromBinding(string? value)
     {
         // Binding values are reduced to digits and normalized, and the caret goes to the end.
@@ -172,7 +182,7 @@ internal sealed class SettingsMaskedTextEditor
             return;
         }
 
-        var caretDigitIndex = DigitIndexFromCaret(_textBox.Text, _textBox.CaretIndex);
+        var caretDigitIndex = Math.Max(0, DigitIndexFromCaret(_textBox.Text, _textBox.CaretIndex) - LeadingDisplayDigits(_textBox.Text, digits));
         // With digits 12345 and the caret after the third digit, Backspace gives 1245 with the
         // caret after 2, and Delete gives 1235 with the caret after 3. At the start (Backspace) or
         // the end (Delete) the key does nothing.
@@ -200,7 +210,7 @@ internal sealed class SettingsMaskedTextEditor
         // The flag is set around both writes, and the callback only runs after it is cleared.
         IsInternalChange = true;
         _textBox.Text = formatted;
-        _textBox.CaretIndex = CaretFromDigitIndex(formatted, caretDigitIndex);
+        _textBox.CaretIndex = CaretFromDigitIndex(formatted, caretDigitIndex + LeadingDisplayDigits(formatted, digits));
         IsInternalChange = false;
 
         if (notify)
@@ -213,13 +223,15 @@ internal sealed class SettingsMaskedTextEditor
         // for nothing.
         var selStart = _textBox.SelectionStart;
         var selEnd = selStart + _textBox.SelectionLength;
-        return (DigitIndexFromCaret(_textBox.Text, selStart), DigitIndexFromCaret(_textBox.Text, selEnd));
+        var lead = LeadingDisplayDigits(_textBox.Text, ExtractDigits(_textBox.Text));
+        return (Math.Max(0, DigitIndexFromCaret(_textBox.Text, selStart) - lead), Math.Max(0, DigitIndexFromCaret(_textBox.Text, selEnd) - lead));
     }
 
     private string ExtractDigits(string? text) =>
         _maskKind switch
         {
-            SettingsTextFieldMaskKind.PhoneTr => SettingsInputMaskHelper.NormalizePhoneDigits(text),
+            // The display's leading 0 of "0(5.." is format, not a stored digit.
+            SettingsTextFieldMaskKind.PhoneTr => SettingsInputMaskHelper.NormalizePhoneDigits(text?.StartsWith("0(", StringComparison.Ordinal) == true ? text[1..] : text),
             SettingsTextFieldMaskKind.Gln => SettingsInputMaskHelper.NormalizeGln(text),
             SettingsTextFieldMaskKind.Digits => SettingsInputMaskHelper.DigitsOnly(text),
             _ => text!
@@ -240,6 +252,12 @@ internal sealed class SettingsMaskedTextEditor
             return digits;
         return digits[.._maxDigits];
     }
+
+    /// <summary>
+    /// Number of digits the display format shows in front of the stored digits.
+    /// </summary>
+    private static int LeadingDisplayDigits(string formatted, string digits) =>
+        Math.Max(0, DigitIndexFromCaret(formatted, formatted.Length) - digits.Length);
 
     /// <summary>
     /// Only PhoneTr gets a display format; Gln and plain digits are shown exactly as stored.

@@ -519,11 +519,18 @@ public static class TarifEtiketiLabelMapper
 
         // The lira sign and plain spaces are removed, so "₺ 1.234,50" becomes "1.234,50".
         string normalized = price.Trim().Replace("₺", string.Empty, StringComparison.Ordinal).Replace(" ", string.Empty, StringComparison.Ordinal);
-        // tr-TR is tried first, reading that text as 1234.50.
+        // A trailing dot with one or two digits and no comma, as in "12.5" or "12.50", is read as
+        // a decimal mark.
+        int dot = normalized.LastIndexOf('.');
+        if (normalized.IndexOf(',') < 0 && dot >= 0 && normalized.Length - dot is 2 or 3
+            && decimal.TryParse(normalized, NumberStyles.Number, CultureInfo.InvariantCulture, out value))
+            return true;
+
+        // tr-TR is then tried, reading that text as 1234.50.
         if (decimal.TryParse(normalized, NumberStyles.Number, CultureInfo.GetCultureInfo("tr-TR"), out value))
             return true;
 
-        // The invariant culture is tried only for strings that tr-TR rejects.
+        // The invariant culture is otherwise tried only for strings that tr-TR rejects.
         return decimal.TryParse(normalized, NumberStyles.Number, CultureInfo.InvariantCulture, out value);
     }
 }

@@ -15,7 +15,8 @@ public static class TarifEtiketiRtlTextHelper
     /// <summary>
     /// Any element gets its FlowDirection set; only the three text types have their alignment
     /// changed. Centered stays centered in both directions, any other requested alignment becomes
-    /// Right under RTL, and a null alignment leaves TextBlock and TextBox alignment as it is.
+    /// Left under RTL, which the mirrored flow shows on the right, and a null alignment leaves
+    /// TextBlock and TextBox alignment as it is.
     /// </summary>
     public static void ApplyTextElement(
         FrameworkElement element,
@@ -37,7 +38,7 @@ public static class TarifEtiketiRtlTextHelper
 
                 if (ltrAlignment.HasValue)
                 {
-                    textBlock.TextAlignment = isRtl ? TextAlignment.Right : ltrAlignment.Value;
+                    textBlock.TextAlignment = isRtl ? TextAlignment.Left : ltrAlignment.Value;
                     break;
                 }
 
@@ -51,7 +52,7 @@ public static class TarifEtiketiRtlTextHelper
 
                 if (ltrAlignment.HasValue)
                 {
-                    textBox.TextAlignment = isRtl ? TextAlignment.Right : ltrAlignment.Value;
+                    textBox.TextAlignment = isRtl ? TextAlignment.Left : ltrAlignment.Value;
                     break;
                 }
 
@@ -82,7 +83,7 @@ public static class TarifEtiketiRtlTextHelper
     {
         TextAlignment alignment = ltrAlignment == TextAlignment.Center
             ? TextAlignment.Center
-            : isRtl ? TextAlignment.Right : ltrAlignment;
+            : isRtl ? TextAlignment.Left : ltrAlignment;
         // Without a document there are no paragraphs to update.
         if (rich.Document == null)
             return;

@@ -72,7 +72,7 @@ public static class LabelDesignPaperSizes
         if (!string.IsNullOrWhiteSpace(document.PaperSize))
         {
             var (key, display, _, _) = Resolve(document.PaperSize);
-            if (!string.IsNullOrEmpty(key))
+            if (string.Equals(key, document.PaperSize, StringComparison.OrdinalIgnoreCase))
             {
                 return display;
             }

@@ -21,7 +21,7 @@ namespace BRIVETIX.ApiClient
             var url = $"{StringTable.GetString295()}{guncellemeNo}{StringTable.GetString296()}{Uri.EscapeDataString(istemciAnahtar)}";
 
             using var request = new HttpRequestMessage(HttpMethod.Get, url);
-            var response = await _httpClient.SendAsync(
+            using var response = await _httpClient.SendAsync(
                 request,
                 HttpCompletionOption.ResponseHeadersRead,
                 cancellationToken);

@@ -76,7 +76,7 @@ public class PermissionTests
         Assert.True(Assert.Single(byAyar).CanEdit);
 
         Assert.All(GenelAyarPermissionFilter.Apply(Items(), ["genelayar.edit"]), x => Assert.True(x.CanEdit));
-        Assert.Empty(GenelAyarPermissionFilter.Apply(Items(), ["GenelAyar.View"]));
+        Assert.Equal(2, GenelAyarPermissionFilter.Apply(Items(), ["GenelAyar.View"]).Count(x => !x.CanEdit));
         Assert.Empty(GenelAyarPermissionFilter.Apply(null, ["GenelAyar.Edit"]));
     }
 

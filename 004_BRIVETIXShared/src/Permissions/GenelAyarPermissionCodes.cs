@@ -85,7 +85,8 @@ public static class GenelAyarPermissionCodes
             return false;
 
         var list = permissions as IReadOnlyCollection<string> ?? permissions.ToList();
-        if (PermissionConstants.ListContainsPermission(list, "GenelAyar.Edit"))
+        if (PermissionConstants.ListContainsPermission(list, "GenelAyar.View") ||
+            PermissionConstants.ListContainsPermission(list, "GenelAyar.Edit"))
             return true;
 
         if (!string.IsNullOrWhiteSpace(systemAd) &&

@@ -10,6 +10,7 @@ public class TextTests
     [InlineData("", "")]
     [InlineData("&Ccedil;ocuk&nbsp;&#351;urubu", "Çocuk şurubu")]
     [InlineData("&amp;amp;amp;#304;la&ccedil;", "İlaç")]
+    [InlineData("&amp;Ccedil;ocuk &amp;ouml;", "Çocuk ö")]
     [InlineData("&amp;amp;amp;amp;#304;", "&amp;#304;")]
     [InlineData("&amp;#1114112;", "&#1114112;")]
     [InlineData("&amp;#55296;", "&#55296;")]

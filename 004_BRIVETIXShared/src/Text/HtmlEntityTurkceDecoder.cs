@@ -20,9 +20,9 @@ public static class HtmlEntityTurkceDecoder
 
     private static readonly (string Name, string Ch)[] NamedMap =
     [
-        ("&Icirc;", "\u0130"), ("&Ccedil;", "\u0131"), ("&ccedil;", "\u00C7"), ("&Ouml;", "\u00E7"),
-        ("&ouml;", "\u00DC"), ("&Aelig;", "\u00FC"), ("&aelig;", "\u011F"), ("&Auml;", "\u00F6"),
-        ("&auml;", "\u00D6"), ("&Uuml;", "\u011E"), ("&uuml;", "\u00FC"),
+        ("&Icirc;", "\u0130"), ("&Ccedil;", "\u00C7"), ("&ccedil;", "\u00E7"), ("&Ouml;", "\u00D6"),
+        ("&ouml;", "\u00F6"), ("&Aelig;", "\u00FC"), ("&aelig;", "\u011F"), ("&Auml;", "\u00D6"),
+        ("&auml;", "\u00F6"), ("&Uuml;", "\u00DC"), ("&uuml;", "\u00FC"),
     ];
 
     /// <summary>
@@ -53,7 +53,7 @@ public static class HtmlEntityTurkceDecoder
         // The tables run after HtmlDecode, so they only act on entity text that HtmlDecode left in
         // place.
         foreach (var (name, ch) in NamedMap)
-            t = ReplaceCi(t, name, ch);
+            t = t.Replace(name, ch, StringComparison.Ordinal);
 
         foreach (var (num, ch) in NumericMap)
             t = t.Replace(num, ch, StringComparison.OrdinalIgnoreCase);

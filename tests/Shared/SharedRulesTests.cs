@@ -9,6 +9,7 @@ public class SharedRulesTests
 {
     [Theory]
     [InlineData("J07", "Vaksinler", "x", "NONHORMON-OFFPAT")]
+    [InlineData("J07", "HEPATİT B AŞISI", "x", "NONHORMON-OFFPAT")]
     [InlineData("H05", "antiviral", "FORTEO", "NONHORMON-OFFPAT")]
     [InlineData("H05", "", "FORTEO", "HORMON-WITHFX")]
     [InlineData("A10", "insulin", "Novolin R", "HORMON-NOFX")]

@@ -44,7 +44,7 @@ namespace BRIVETIX.Shared.Models.Raporlar
             var hay = ($"{atcKod} {atcAd} {ilacAd}").ToLowerInvariant();
             // Rules run in this order and the first match wins. For example, a text containing
             // both "antiviral" and "forteo" gets NONHORMON-OFFPAT.
-            if (Any(hay, "vaksin", "aşı", "antibiyotik", "antiviral"))
+            if (Any(hay, "vaksin", "aşı", "aşi", "antibiyotik", "antiviral"))
                 return "NONHORMON-OFFPAT";
             if (Any(hay, "moulage", "moulaktif", "pavigraf", "milgraf"))
                 return "BIOLOG-OFFPAT";

@@ -44,6 +44,13 @@ public sealed class WindowsGdiPrintTransport
                 MmToHundredths(first.WidthMm), MmToHundredths(first.HeightMm));
             doc.DefaultPageSettings.Landscape = false;
 
+            doc.QueryPageSettings += (_, e) =>
+            {
+                var current = pages[index];
+                e.PageSettings.PaperSize = new PaperSize("BRIVETIX Custom",
+                    MmToHundredths(current.WidthMm), MmToHundredths(current.HeightMm));
+            };
+
             doc.PrintPage += (_, e) =>
             {
                 var page = pages[index];

@@ -1,5 +1,6 @@
 using HtmlAgilityPack;
 using System.Globalization;
+using System.Linq;
 using System.Net;
 
 namespace BRIVETIX.Medula
@@ -25,7 +26,7 @@ namespace BRIVETIX.Medula
 
                 var val = XPathReadSingle(Node, xpath);
                 if (!string.IsNullOrWhiteSpace(val))
-                    return val.Trim();
+                    return TurkceKarakterDuzenle(val).Trim();
             }
 
             return string.Empty;
@@ -95,7 +96,7 @@ namespace BRIVETIX.Medula
 
                 var val = ReadControlValue(node);
                 if (val != null)
-                    values[nodeId] = val;
+                    values[nodeId] = TurkceKarakterDuzenle(val);
             }
 
             return values;
@@ -123,7 +124,14 @@ namespace BRIVETIX.Medula
                 var nested = node.SelectSingleNode(".//select") ?? node.SelectSingleNode(".//input");
                 if (nested == null)
                     return string.Empty;
-                return TurkceKarakterDuzenle(nested.InnerText.Trim());
+                if (nested.Name == "select")
+                {
+                    var secim = nested.SelectSingleNode(".//option[@selected]");
+                    if (secim == null)
+                        return string.Empty;
+                    return (secim.InnerText ?? string.Empty).Trim();
+                }
+                return GetHtmlAttribute(nested, "value").Trim();
             }
 
             return null;
@@ -180,7 +188,7 @@ namespace BRIVETIX.Medula
             var dozMiktari = GetValue(values, "dozaj_miktari");
             var dozBirimi = GetValue(values, "dozaj_miktari_birim_combo");
             if (!string.IsNullOrEmpty(dozSayisi) && !string.IsNullOrEmpty(dozBirimi))
-                ilac.Doz = dozSayisi + dozMiktari + dozBirimi;
+                ilac.Doz = string.Join(" ", new[] { dozSayisi, dozMiktari, dozBirimi }.Where(s => !string.IsNullOrEmpty(s)));
 
             ilac.Ad = GetValue(values, "ILAC_ADI");
 
@@ -234,7 +242,7 @@ namespace BRIVETIX.Medula
             {
                 foreach (var entry in replacements)
                 {
-                    output = ReplaceAllIgnoreCase(output, entry.Key, entry.Value);
+                    output = output.Replace(entry.Key, entry.Value, StringComparison.Ordinal);
                 }
             }
             catch (Exception)
@@ -243,20 +251,6 @@ namespace BRIVETIX.Medula
             }
 
             return output;
-        }
-
-        private static string ReplaceAllIgnoreCase(string text, string oldValue, string newValue)
-        {
-            if (string.IsNullOrEmpty(text) || string.IsNullOrEmpty(oldValue)) return text;
-
-            int idx = 0;
-            while ((idx = text.IndexOf(oldValue, idx, StringComparison.OrdinalIgnoreCase)) >= 0)
-            {
-                text = text.Substring(0, idx) + newValue + text.Substring(idx + oldValue.Length);
-                idx += newValue.Length;
-            }
-
-            return text;
         }
 
         /// <summary>
@@ -276,8 +270,7 @@ namespace BRIVETIX.Medula
                 CultureInfo = CultureInfo.CurrentCulture;
             }
 
-            // Gelen Text Türkçeleştir
-            Txt = TurkceKarakterDuzenle(Txt);
+            // Türkçe karakterler değerler okunurken düzenlenir
 
             HtmlDocument doc = new HtmlDocument();
             doc.LoadHtml(Txt);
@@ -371,8 +364,8 @@ namespace BRIVETIX.Medula
                         var cells = row.SelectNodes("./td");
                         if (cells == null || cells.Count < 2) continue;
 
-                        string kod = cells[0].SelectSingleNode(".//input")?.Attributes["value"]?.Value ?? string.Empty;
-                        string tani = cells[1].SelectSingleNode(".//input")?.Attributes["value"]?.Value ?? string.Empty;
+                        string kod = TurkceKarakterDuzenle(cells[0].SelectSingleNode(".//input")?.Attributes["value"]?.Value ?? string.Empty);
+                        string tani = TurkceKarakterDuzenle(cells[1].SelectSingleNode(".//input")?.Attributes["value"]?.Value ?? string.Empty);
                         if (!string.IsNullOrEmpty(kod))
                         {
                             icd10TaniListesi.Add(new Icd10Tani { Kod = kod, Tani = tani });

@@ -81,4 +81,28 @@ public class IstemciTests
         Assert.IsType<FormatException>(sonuc.Hata);
         Assert.Contains("txt_tc", sonuc.Mesaj);
     }
+
+    [Fact]
+    public void Receteolustur_SpanIcindekiSecimiDozuVeKodluDegeriOkur()
+    {
+        using var istemci = new Istemci();
+
+        var sonuc = istemci.Receteolustur(Sayfa(tarihAlani: "<input id='txt_recete_turu' value='A&#39;B'/>", barkodAlani:
+            "<select id='select_urun_li_uc' value='8699536090115'></select>" +
+            "<span id='f:0:kullanis_sekli_miktar_giris'><input value='1'/></span>" +
+            "<span id='f:0:periyot_turu_combo'><select><option value='3' selected='selected'>Günde</option><option value='4'>Haftada</option></select></span>" +
+            "<input id='f:0:kullanis_sekli_form_dozu' value='2'/><input id='f:0:dozaj_miktari' value='1'/><input id='f:0:dozaj_miktari_birim_combo' value='Tablet'/>"), Tr);
+
+        var recete = Assert.IsType<Recete>(sonuc.Deger);
+        Assert.Equal("A'B", recete.Turu);
+        var ilac = Assert.Single(recete.IlacListesi);
+        Assert.Equal("1 Günde", ilac.Periyot);
+        Assert.Equal("2 1 Tablet", ilac.Doz);
+    }
+
+    [Theory]
+    [InlineData("12.50", 12.50)]
+    [InlineData("1.234", 1234)]
+    public void DecimalDegerKontrol_TekNoktayiOndalikVeyaBinlikOkur(string girdi, double beklenen) =>
+        Assert.Equal((decimal)beklenen, girdi.DecimalDegerKontrol(Tr));
 }

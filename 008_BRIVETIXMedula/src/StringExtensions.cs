@@ -24,7 +24,9 @@ namespace BRIVETIX.Medula
 
             // Binlik ayraci varsa kaldir
             string groupSeparator = cultureInfo.NumberFormat.NumberGroupSeparator;
-            if (!string.IsNullOrEmpty(groupSeparator) && value.Contains(groupSeparator))
+            if (!string.IsNullOrEmpty(groupSeparator) && value.Contains(groupSeparator)
+                && !(groupSeparator == "." && !value.Contains(cultureInfo.NumberFormat.NumberDecimalSeparator)
+                     && value.IndexOf('.') == value.LastIndexOf('.') && value.Length - value.IndexOf('.') != 4))
             {
                 value = value.Replace(groupSeparator, string.Empty);
             }

@@ -3,7 +3,7 @@ using BRIVETIX.Shared.Constants;
 namespace BRIVETIX.ApiClient;
 
 /// <summary>
-/// Admin (B2B) routes of BrivetixApiClient.7.cs. The order-operation routes of manual cash sales
+/// Admin (B2B) routes of BrivetixApiClient.FirmaIslemleri.cs. The order-operation routes of manual cash sales
 /// have no entry in <see cref="ApiConstants"/> and follow the shape of its FirmaManuelEldenSatis group.
 /// </summary>
 internal static class BrivetixApiEndpoints

@@ -1,8 +1,8 @@
 /*
  * The shared plumbing of the partial client. The constructor points the HttpClient at BaseUrl, so
  * every route the parts pass is relative to it. There is one send, SendAsync(method, uri, content,
- * token) in BrivetixApiClient.18.cs, which adds the bearer token, and one read, Deserialize in
- * BrivetixApiClient.16.cs; the many names the parts call them by forward to those two. The CRUD
+ * token) in BrivetixApiClient.Send.cs, which adds the bearer token, and one read, Deserialize in
+ * BrivetixApiClient.Baglanti.cs; the many names the parts call them by forward to those two. The CRUD
  * helpers take one base path: the list is posted to {base}/liste, create to {base}, and get and
  * delete address {base}/{id}.
  */

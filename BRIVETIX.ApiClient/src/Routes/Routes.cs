@@ -4,7 +4,7 @@ using BRIVETIX.Shared.Constants;
 namespace BRIVETIX.ApiClient;
 
 /// <summary>
-/// Routes, query keys and URL symbols of BrivetixApiClient.10.cs and .12.cs, taken from
+/// Routes, query keys and URL symbols of BrivetixApiClient.Firsat.cs and .MagazaListe.cs, taken from
 /// <see cref="ApiConstants"/>. GetById entries carry a {0} slot for string.Format; entries that a
 /// caller appends an id to end in '/'.
 /// </summary>

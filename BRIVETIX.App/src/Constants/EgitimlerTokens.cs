@@ -14,7 +14,7 @@ public static class EgitimlerTokens
     // -------------------------------------------------------------------
     // Sayfa & Padding
     // -------------------------------------------------------------------
-    public const double PagePadding = 25d;          // EC-1
+    public const double PagePadding = 25d;
 
     /// <summary>
     /// A GridLength built from a plain number is an absolute pixel size, suited to a Grid row
@@ -44,12 +44,12 @@ public static class EgitimlerTokens
     // -------------------------------------------------------------------
     // Hero
     // -------------------------------------------------------------------
-    public const double SectionGap = 25d;                 // EC-2
-    public const double HeroHeight = 280d;               // EC-3 Minimum (gradient hero)
+    public const double SectionGap = 25d;
+    public const double HeroHeight = 280d;               // Minimum (gradient hero)
     public const double HeroCornerRadius = 12d;            // rounded-3xl
     public const double HeroContentPadding = 40d;            // p-10
     public const double HeroContentMaxWidth = 512d;           // max-w-lg
-    public const double HeroContentGap = 14.9d;            // EC-16 h-6 + mb-4 / DOM: justify-between
+    public const double HeroContentGap = 14.9d;            // h-6 + mb-4 / DOM: justify-between
     public const double HeroBadgeFontSize = 11d;
     public const double HeroTitleFontSize = 30d;
     /// <summary>
@@ -133,7 +133,7 @@ public static class EgitimlerTokens
     // -------------------------------------------------------------------
     // Section title (.section-title)
     // -------------------------------------------------------------------
-    public const double SectionTitleGap = 16d;            // EC-4
+    public const double SectionTitleGap = 16d;
     public const double SectionTitleFontSize = 11d;
     /// <summary>
     /// At an 11 px font, 0.55 is 0.05 of the font size.
@@ -146,7 +146,7 @@ public static class EgitimlerTokens
     // -------------------------------------------------------------------
     // Card grid
     // -------------------------------------------------------------------
-    public const double CardGridGap = 20d;                // EC-5
+    public const double CardGridGap = 20d;
     public const double CardCornerRadius = 18d;            // rounded-2xl
     /// <summary>
     /// One pixel less than the card's 18 px radius.
@@ -156,10 +156,10 @@ public static class EgitimlerTokens
     /// At minimum height this leaves 346 − 167 = 179 px below the thumbnail for the body and
     /// footer.
     /// </summary>
-    public const double CardHeight = 346d;               // EC-6 Minimum
+    public const double CardHeight = 346d;               // Minimum
     public const double CardThumbnailHeight = 167d;       // h-48
     public const double CardBodyPadding = 20d;              // p-5
-    public const double CardBodyGap = 8d;             // EC-17 mb-2
+    public const double CardBodyGap = 8d;             // mb-2
     public const double CardTitleFontSize = 18d;
     public const double CardTitleLineHeight = 28d;
     public const double CardDescriptionFontSize = 14d;

@@ -9,7 +9,7 @@ using BRIVETIX.App.Constants;
 namespace BRIVETIX.App.Helpers;
 
 /// <summary>
-/// Tarif Etiketi Two-Column Layout Calculator — WorkIntake-016.
+/// Tarif Etiketi Two-Column Layout Calculator.
 ///
 /// Pure function: (editorPanelWidth) → (Columns, CardWidth, BlockWidth).
 ///

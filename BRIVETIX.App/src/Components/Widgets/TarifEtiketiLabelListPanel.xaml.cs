@@ -542,10 +542,10 @@ public partial class TarifEtiketiLabelListPanel : UserControl
                 LabelsGrid.Children.Add(card);
         }
 
+        // The new cards take the columns and card width of the last ApplyLayout.
+        ApplyCardLayout();
         RaisePriceDetailVisibilityChanged();
         RaiseLabelsChanged();
-        // Card sizes and margins are set only by ApplyCardLayout, which is not run here. They come
-        // from ApplyLayout or from the next structural change.
         ApplyLabelTextRtl(_labelTextRtl);
     }
 

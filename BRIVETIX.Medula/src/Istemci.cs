@@ -350,7 +350,7 @@ namespace BRIVETIX.Medula
 
                 // ====== ICD10 TANILARI ======
                 var icd10TaniListesi = new List<Icd10Tani>();
-                var icdRows = doc.DocumentNode.SelectNodes("//tr[@id='fm:idXSagmerBIGLISTE_tbl:0:idListesi_Satir']");
+                var icdRows = doc.DocumentNode.SelectNodes("//tr[starts-with(@id,'fm:idXSagmerBIGLISTE_tbl:') and contains(@id,':idListesi_Satir')]");
                 if (icdRows == null || icdRows.Count == 0)
                 {
                     icdRows = doc.DocumentNode.SelectNodes("//tr[contains(@id,'idXSagmerBIGLISTE_tbl')]");

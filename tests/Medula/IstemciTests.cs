@@ -25,7 +25,8 @@ public class IstemciTests
 <label id='ITEM_VERILECEBILECEGI_TARIH'>{verilecegiTarih}</label></td></tr>
 <tr id='{IlacSatiriId}'><td><span name='order_selection_nonEBis20_search'></span><select id='select_urun_li_uc' value='1111'></select></td></tr>
 </tbody></table>
-<table><tbody><tr id='fm:idXSagmerBIGLISTE_tbl:0:idListesi_Satir'><td><input value='J06.9'/></td><td><input value='ÜST SOLUNUM YOLU'/></td></tr></tbody></table>
+<table><tbody><tr id='fm:idXSagmerBIGLISTE_tbl:0:idListesi_Satir'><td><input value='J06.9'/></td><td><input value='ÜST SOLUNUM YOLU'/></td></tr>
+<tr id='fm:idXSagmerBIGLISTE_tbl:1:idListesi_Satir'><td><input value='I10'/></td><td><input value='HİPERTANSİYON'/></td></tr></tbody></table>
 </form></body></html>";
 
     [Fact]
@@ -52,8 +53,8 @@ public class IstemciTests
         Assert.Equal(12.50m, ilac.Tutar);
         Assert.True(ilac.Secili);
         Assert.Equal(new DateTime(2024, 3, 20), ilac.VerilecebilecegiTarih);
-        var tani = Assert.Single(recete.Icd10TaniListesi);
-        Assert.Equal(("J06.9", "ÜST SOLUNUM YOLU"), (tani.Kod, tani.Tani));
+        Assert.Equal([("J06.9", "ÜST SOLUNUM YOLU"), ("I10", "HİPERTANSİYON")],
+            recete.Icd10TaniListesi.Select(t => (t.Kod, t.Tani)));
     }
 
     [Fact]

@@ -674,7 +674,7 @@ public partial class LabelDesignPropertyGrid : UserControl
             Margin = new Thickness(0)
         };
 
-        AddTrackedValueChanged(System.ComponentModel.DependencyPropertyDescriptor
+        TrackedValueChangedHelper.Add(System.ComponentModel.DependencyPropertyDescriptor
             .FromProperty(SettingsTextField.TextProperty, typeof(SettingsTextField)), field, (_, _) =>
             {
                 if (_suppress)
@@ -1171,7 +1171,7 @@ public partial class LabelDesignPropertyGrid : UserControl
             Margin = new Thickness(0, 0, 0, 12)
         };
 
-        AddTrackedValueChanged(System.ComponentModel.DependencyPropertyDescriptor
+        TrackedValueChangedHelper.Add(System.ComponentModel.DependencyPropertyDescriptor
             .FromProperty(SettingsTextField.TextProperty, typeof(SettingsTextField)), field, (_, _) =>
             {
                 if (_suppress)
@@ -1219,7 +1219,7 @@ public partial class LabelDesignPropertyGrid : UserControl
             Margin = new Thickness(0, 0, 0, 12)
         };
 
-        AddTrackedValueChanged(System.ComponentModel.DependencyPropertyDescriptor
+        TrackedValueChangedHelper.Add(System.ComponentModel.DependencyPropertyDescriptor
             .FromProperty(LabeledSelect.SelectedIndexProperty, typeof(LabeledSelect)), select, (_, _) =>
             {
                 if (_suppress)
@@ -1278,7 +1278,7 @@ public partial class LabelDesignPropertyGrid : UserControl
             Margin = new Thickness(0, 0, 0, 12)
         };
 
-        AddTrackedValueChanged(System.ComponentModel.DependencyPropertyDescriptor
+        TrackedValueChangedHelper.Add(System.ComponentModel.DependencyPropertyDescriptor
             .FromProperty(LabeledToggleRow.IsOnProperty, typeof(LabeledToggleRow)), row, (_, _) =>
             {
                 if (_suppress)
@@ -1292,37 +1292,6 @@ public partial class LabelDesignPropertyGrid : UserControl
             });
 
         host.Children.Add(row);
-    }
-
-    /// <summary>
-    /// Holds the value-changed handler only while the element is loaded, so the descriptor's table
-    /// lets go of controls that leave the tree.
-    /// </summary>
-    internal static void AddTrackedValueChanged(System.ComponentModel.DependencyPropertyDescriptor? descriptor, FrameworkElement element, EventHandler handler)
-    {
-        if (descriptor is null)
-        {
-            return;
-        }
-
-        descriptor.AddValueChanged(element, handler);
-        var attached = true;
-        element.Loaded += (_, _) =>
-        {
-            if (!attached)
-            {
-                descriptor.AddValueChanged(element, handler);
-                attached = true;
-            }
-        };
-        element.Unloaded += (_, _) =>
-        {
-            if (attached)
-            {
-                descriptor.RemoveValueChanged(element, handler);
-                attached = false;
-            }
-        };
     }
 
     private static TextBlock CreateHint(string text)

@@ -125,7 +125,7 @@ public partial class EtiketSablonEditorPanel : UserControl
         ZoomSelect.SelectedIndex = 0;
         // Listens for `SelectedIndex` changes through the dependency-property descriptor while the
         // combo is loaded; the hookup is skipped if the descriptor comes back null.
-        LabelDesignPropertyGrid.AddTrackedValueChanged(
+        TrackedValueChangedHelper.Add(
             DependencyPropertyDescriptor.FromProperty(SettingsCompactSelect.SelectedIndexProperty, typeof(SettingsCompactSelect)),
             ZoomSelect, (_, _) => ApplyZoom());
 
@@ -144,7 +144,7 @@ public partial class EtiketSablonEditorPanel : UserControl
         // Fills the combo before the change listener is attached, so filling it can't trigger a
         // reload.
         PopulateEtiketTuruSelect();
-        LabelDesignPropertyGrid.AddTrackedValueChanged(
+        TrackedValueChangedHelper.Add(
             DependencyPropertyDescriptor.FromProperty(LabeledSelect.SelectedIndexProperty, typeof(LabeledSelect)),
             EtiketTuruSelect, (_, _) => OnEtiketTuruSelectChanged());
 

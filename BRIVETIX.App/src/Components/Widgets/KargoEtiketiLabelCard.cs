@@ -133,7 +133,6 @@ namespace BRIVETIX.App.Components.Widgets
             // the placeholder state.
             Loaded += (_, _) =>
             {
-                SetValueChangedHandlers(true);
                 EnsureFontsLoaded();
 
                 if (_liveDocument is null)
@@ -142,38 +141,17 @@ namespace BRIVETIX.App.Components.Widgets
                 }
             };
 
-            // SelectedIndex changes are observed through a dependency property descriptor; the
-            // null-conditional skips the subscription if no descriptor is returned.
-            DependencyPropertyDescriptor
-                .FromProperty(Inputs.SettingsCompactSelect.SelectedIndexProperty, typeof(Inputs.SettingsCompactSelect))
-                ?.AddValueChanged(FontSelect, OnFontSelectValueChanged);
+            // SelectedIndex changes are observed through a dependency property descriptor while the
+            // combo is loaded; nothing is hooked if no descriptor is returned.
+            TrackedValueChangedHelper.Add(DependencyPropertyDescriptor
+                .FromProperty(Inputs.SettingsCompactSelect.SelectedIndexProperty, typeof(Inputs.SettingsCompactSelect)),
+                FontSelect, (_, _) => OnFontSelectionChanged());
 
             // Same pattern for the toggle; its handler is gated by _suppressToggleHandler when the
             // value is set in code.
-            DependencyPropertyDescriptor
-                .FromProperty(KargoSenderReceiverToggle.IsGondericiSelectedProperty, typeof(KargoSenderReceiverToggle))
-                ?.AddValueChanged(SenderReceiverToggle, OnToggleValueChanged);
-
-            Unloaded += (_, _) => SetValueChangedHandlers(false);
-        }
-
-        private void OnFontSelectValueChanged(object? sender, EventArgs e) => OnFontSelectionChanged();
-
-        private void OnToggleValueChanged(object? sender, EventArgs e) => OnSenderReceiverToggleChanged();
-
-        private void SetValueChangedHandlers(bool attach)
-        {
-            var fontDescriptor = DependencyPropertyDescriptor
-                .FromProperty(Inputs.SettingsCompactSelect.SelectedIndexProperty, typeof(Inputs.SettingsCompactSelect));
-            var toggleDescriptor = DependencyPropertyDescriptor
-                .FromProperty(KargoSenderReceiverToggle.IsGondericiSelectedProperty, typeof(KargoSenderReceiverToggle));
-            fontDescriptor?.RemoveValueChanged(FontSelect, OnFontSelectValueChanged);
-            toggleDescriptor?.RemoveValueChanged(SenderReceiverToggle, OnToggleValueChanged);
-            if (attach)
-            {
-                fontDescriptor?.AddValueChanged(FontSelect, OnFontSelectValueChanged);
-                toggleDescriptor?.AddValueChanged(SenderReceiverToggle, OnToggleValueChanged);
-            }
+            TrackedValueChangedHelper.Add(DependencyPropertyDescriptor
+                .FromProperty(KargoSenderReceiverToggle.IsGondericiSelectedProperty, typeof(KargoSenderReceiverToggle)),
+                SenderReceiverToggle, (_, _) => OnSenderReceiverToggleChanged());
         }
 
         /// <summary>

@@ -53,8 +53,6 @@ namespace BRIVETIX.App.Components.Widgets
         /// been found.
         /// </summary>
         private LabelDesignElement? _editingElement;
-        private readonly System.ComponentModel.DependencyPropertyDescriptor? _fontNotifier;
-        private readonly EventHandler _fontSelectionHandler;
 
         public string DesignJson
         {
@@ -91,8 +89,6 @@ namespace BRIVETIX.App.Components.Widgets
             // earlier, so a document applied before loading is not overwritten.
             Loaded += (_, _) =>
             {
-                _fontNotifier?.RemoveValueChanged(FontSelect, _fontSelectionHandler);
-                _fontNotifier?.AddValueChanged(FontSelect, _fontSelectionHandler);
                 EnsureFontsLoaded();
                 if (_liveDocument == null)
                 {
@@ -104,12 +100,10 @@ namespace BRIVETIX.App.Components.Widgets
             // index change, including a programmatic one, reaches OnFontSelectionChanged;
             // SelectFontInCombo brackets its changes with _syncingUi to keep them from being
             // pushed.
-            _fontSelectionHandler = (_, _) => OnFontSelectionChanged();
-            _fontNotifier = System.ComponentModel.DependencyPropertyDescriptor.FromProperty(
+            var fontNotifier = System.ComponentModel.DependencyPropertyDescriptor.FromProperty(
                 Inputs.SettingsCompactSelect.SelectedIndexProperty,
                 typeof(Inputs.SettingsCompactSelect));
-            _fontNotifier?.AddValueChanged(FontSelect, _fontSelectionHandler);
-            Unloaded += (_, _) => _fontNotifier?.RemoveValueChanged(FontSelect, _fontSelectionHandler);
+            TrackedValueChangedHelper.Add(fontNotifier, FontSelect, (_, _) => OnFontSelectionChanged());
         }
 
         public void ApplyDesignDocument(LabelDesignDocument document)

@@ -52,8 +52,6 @@ public partial class RafEtiketiLabelCard : UserControl, IFreeLabelStandaloneCard
     /// skipped.
     /// </summary>
     private LabelDesignElement? _editingElement;
-    private System.ComponentModel.DependencyPropertyDescriptor? _fontSelectDescriptor;
-    private bool _fontSelectSubscribed;
 
     public string DesignJson
     {
@@ -89,38 +87,17 @@ public partial class RafEtiketiLabelCard : UserControl, IFreeLabelStandaloneCard
         // ApplyDesignDocument call made earlier is not overwritten.
         Loaded += (_, _) =>
         {
-            SubscribeFontSelect();
             EnsureFontsLoaded();
             if (_liveDocument == null)
                 ResetDocument();
         };
 
-        // Font choices are observed through value changes of SelectedIndexProperty on FontSelect;
-        // the subscription is skipped when no descriptor is returned, removed on unload and
-        // restored on load.
-        _fontSelectDescriptor = System.ComponentModel.DependencyPropertyDescriptor
-            .FromProperty(Inputs.SettingsCompactSelect.SelectedIndexProperty, typeof(Inputs.SettingsCompactSelect));
-        SubscribeFontSelect();
-        Unloaded += (_, _) => UnsubscribeFontSelect();
+        // Font choices are observed through value changes of SelectedIndexProperty on FontSelect
+        // while it is loaded; nothing is hooked when no descriptor is returned.
+        TrackedValueChangedHelper.Add(System.ComponentModel.DependencyPropertyDescriptor
+            .FromProperty(Inputs.SettingsCompactSelect.SelectedIndexProperty, typeof(Inputs.SettingsCompactSelect)),
+            FontSelect, (_, _) => OnFontSelectionChanged());
     }
-
-    private void SubscribeFontSelect()
-    {
-        if (_fontSelectSubscribed || _fontSelectDescriptor == null)
-            return;
-        _fontSelectDescriptor.AddValueChanged(FontSelect, OnFontSelectValueChanged);
-        _fontSelectSubscribed = true;
-    }
-
-    private void UnsubscribeFontSelect()
-    {
-        if (!_fontSelectSubscribed || _fontSelectDescriptor == null)
-            return;
-        _fontSelectDescriptor.RemoveValueChanged(FontSelect, OnFontSelectValueChanged);
-        _fontSelectSubscribed = false;
-    }
-
-    private void OnFontSelectValueChanged(object? sender, EventArgs e) => OnFontSelectionChanged();
 
     public void ApplyDesignDocument(LabelDesignDocument document)
     {

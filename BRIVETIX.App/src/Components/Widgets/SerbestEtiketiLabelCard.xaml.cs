@@ -45,9 +45,6 @@ public partial class SerbestEtiketiLabelCard : UserControl, IFreeLabelStandalone
     /// values.
     /// </summary>
     private LabelDesignElement? _editingElement;
-    private readonly System.ComponentModel.DependencyPropertyDescriptor? _fontIndexDescriptor;
-    private readonly EventHandler _fontIndexHandler;
-    private bool _fontIndexHooked;
 
     private const string PlaceholderText = "Serbest Etiket Varsayılan Şablonu Buraya Gelecek";
 
@@ -90,7 +87,6 @@ public partial class SerbestEtiketiLabelCard : UserControl, IFreeLabelStandalone
         // before the control loaded, so an applied design is not overwritten.
         Loaded += (_, __) =>
         {
-            HookFontIndex(true);
             EnsureFontsLoaded();
             if (_liveDocument is null)
             {
@@ -99,11 +95,9 @@ public partial class SerbestEtiketiLabelCard : UserControl, IFreeLabelStandalone
         };
 
         // Yazı tipi seçimindeki SelectedIndex değişimini izler.
-        _fontIndexDescriptor = System.ComponentModel.DependencyPropertyDescriptor
-            .FromProperty(Inputs.SettingsCompactSelect.SelectedIndexProperty, typeof(Inputs.SettingsCompactSelect));
-        _fontIndexHandler = (_, __) => OnFontSelectionChanged();
-        HookFontIndex(true);
-        Unloaded += (_, __) => HookFontIndex(false);
+        TrackedValueChangedHelper.Add(System.ComponentModel.DependencyPropertyDescriptor
+            .FromProperty(Inputs.SettingsCompactSelect.SelectedIndexProperty, typeof(Inputs.SettingsCompactSelect)),
+            FontSelect, (_, __) => OnFontSelectionChanged());
     }
 
     /// <summary>
@@ -398,25 +392,6 @@ public partial class SerbestEtiketiLabelCard : UserControl, IFreeLabelStandalone
         }
 
         PushStyleToElement();
-    }
-
-    private void HookFontIndex(bool attach)
-    {
-        if (_fontIndexDescriptor is null || _fontIndexHooked == attach)
-        {
-            return;
-        }
-
-        if (attach)
-        {
-            _fontIndexDescriptor.AddValueChanged(FontSelect, _fontIndexHandler);
-        }
-        else
-        {
-            _fontIndexDescriptor.RemoveValueChanged(FontSelect, _fontIndexHandler);
-        }
-
-        _fontIndexHooked = attach;
     }
 
     private void FontSizeMinus_Click(object sender, System.Windows.Input.MouseButtonEventArgs e)

@@ -61,9 +61,6 @@ public partial class TarifEtiketiFreeLabelCard : UserControl
     /// ApplyAlignment always sets every paragraph to the same value.
     /// </summary>
     private TextAlignment _currentAlignment = TextAlignment.Center;
-    private static readonly DependencyPropertyDescriptor? SelectedIndexDescriptor =
-        DependencyPropertyDescriptor.FromProperty(SettingsCompactSelect.SelectedIndexProperty, typeof(SettingsCompactSelect));
-    private readonly EventHandler _fontSelectionHandler;
 
     public TarifEtiketiFreeLabelCard()
     {
@@ -77,17 +74,15 @@ public partial class TarifEtiketiFreeLabelCard : UserControl
         // is still empty, so text from an earlier ApplyDesignDocument or Label assignment is kept.
         Loaded += (_, _) =>
         {
-            SelectedIndexDescriptor?.RemoveValueChanged(FontSelect, _fontSelectionHandler);
-            SelectedIndexDescriptor?.AddValueChanged(FontSelect, _fontSelectionHandler);
             EnsureFontsLoaded();
             if (Editor.Document.Blocks.Count == 0)
                 ResetDocument();
         };
-        // FontSelect's selection change is observed through a property descriptor. The ?. means no
-        // handler is attached if the descriptor lookup returns null.
-        _fontSelectionHandler = (_, _) => OnFontSelectionChanged();
-        SelectedIndexDescriptor?.AddValueChanged(FontSelect, _fontSelectionHandler);
-        Unloaded += (_, _) => SelectedIndexDescriptor?.RemoveValueChanged(FontSelect, _fontSelectionHandler);
+        // FontSelect's selection change is observed through a property descriptor while it is
+        // loaded. No handler is attached if the descriptor lookup returns null.
+        TrackedValueChangedHelper.Add(DependencyPropertyDescriptor
+            .FromProperty(SettingsCompactSelect.SelectedIndexProperty, typeof(SettingsCompactSelect)),
+            FontSelect, (_, _) => OnFontSelectionChanged());
     }
 
     public event RoutedEventHandler? DeleteClick;

@@ -6,12 +6,12 @@
  * Hosts call SetSonraTeslimCheckedSilent to change the later-delivery flag without raising
  * SonraTeslimCheckedChanged.
  */
-using System;
 using System.ComponentModel;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
 using BRIVETIX.App.Constants;
+using BRIVETIX.App.Helpers;
 
 namespace BRIVETIX.App.Components.Widgets;
 
@@ -68,30 +68,21 @@ public partial class TarifEtiketiLabelFooterActions : UserControl
     /// </summary>
     private bool _suppressSonraTeslimChanged;
 
-    private readonly EventHandler _uvhCheckedChangedHandler;
-
     public TarifEtiketiLabelFooterActions()
     {
         InitializeComponent();
-        // Updates the print checkbox tooltip on every IsUvhChecked change, whether it comes from
-        // the checkbox binding or from the host.
-        _uvhCheckedChangedHandler = (_, _) => SyncUvhPrintTooltip(IsUvhChecked);
         // Change callbacks run only when a value changes, so a value left at false would never
         // style the toggle or set the print tooltip; this sync on load covers that case.
         Loaded += (_, _) =>
         {
-            DependencyPropertyDescriptor
-                .FromProperty(IsUvhCheckedProperty, typeof(TarifEtiketiLabelFooterActions))
-                ?.AddValueChanged(this, _uvhCheckedChangedHandler);
             SyncUvhViewToggleVisual(IsUvhViewActive);
             SyncUvhPrintTooltip(IsUvhChecked);
         };
-        Unloaded += (_, _) =>
-        {
-            DependencyPropertyDescriptor
-                .FromProperty(IsUvhCheckedProperty, typeof(TarifEtiketiLabelFooterActions))
-                ?.RemoveValueChanged(this, _uvhCheckedChangedHandler);
-        };
+        // Updates the print checkbox tooltip on every IsUvhChecked change, whether it comes from
+        // the checkbox binding or from the host.
+        TrackedValueChangedHelper.Add(DependencyPropertyDescriptor
+            .FromProperty(IsUvhCheckedProperty, typeof(TarifEtiketiLabelFooterActions)),
+            this, (_, _) => SyncUvhPrintTooltip(IsUvhChecked));
     }
 
     public bool IsSonraTeslimChecked

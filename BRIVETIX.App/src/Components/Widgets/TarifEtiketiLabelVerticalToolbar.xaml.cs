@@ -15,6 +15,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using BRIVETIX.App.Constants;
+using BRIVETIX.App.Helpers;
 
 namespace BRIVETIX.App.Components.Widgets
 {
@@ -113,13 +114,7 @@ namespace BRIVETIX.App.Components.Widgets
             // Registered for this instance while it is loaded, so the icons follow the flag whether
             // the checkbox or an outside binding changes it.
             var dpd = DependencyPropertyDescriptor.FromProperty(IsPrintMultiplierCheckedProperty, typeof(TarifEtiketiLabelVerticalToolbar));
-            EventHandler onMultiplierChanged = (_, _) => SyncMultiplierVisual();
-            Loaded += (_, _) =>
-            {
-                dpd?.RemoveValueChanged(this, onMultiplierChanged);
-                dpd?.AddValueChanged(this, onMultiplierChanged);
-            };
-            Unloaded += (_, _) => dpd?.RemoveValueChanged(this, onMultiplierChanged);
+            TrackedValueChangedHelper.Add(dpd, this, (_, _) => SyncMultiplierVisual());
         }
 
         public void SetCopyCount(int copyCount)

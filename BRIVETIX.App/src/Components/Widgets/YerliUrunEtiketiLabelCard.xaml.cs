@@ -47,8 +47,6 @@ public partial class YerliUrunEtiketiLabelCard : UserControl, IFreeLabelStandalo
     /// of it checks for that.
     /// </summary>
     private LabelDesignElement? _editingElement;
-    private readonly DependencyPropertyDescriptor? _fontSelectDescriptor;
-    private readonly EventHandler _fontSelectionChangedHandler;
 
     public string DesignJson
     {
@@ -83,8 +81,6 @@ public partial class YerliUrunEtiketiLabelCard : UserControl, IFreeLabelStandalo
         // stops a document applied earlier from being reset, and EnsureFontsLoaded runs only once.
         Loaded += (_, _) =>
         {
-            _fontSelectDescriptor?.RemoveValueChanged(FontSelect, _fontSelectionChangedHandler);
-            _fontSelectDescriptor?.AddValueChanged(FontSelect, _fontSelectionChangedHandler);
             EnsureFontsLoaded();
             if (_liveDocument == null)
             {
@@ -93,13 +89,11 @@ public partial class YerliUrunEtiketiLabelCard : UserControl, IFreeLabelStandalo
         };
         // SelectedIndex changes are observed through a property descriptor. If the descriptor
         // lookup returns null, no handler is attached.
-        _fontSelectionChangedHandler = (_, _) => OnFontSelectionChanged();
-        _fontSelectDescriptor = DependencyPropertyDescriptor
+        TrackedValueChangedHelper.Add(DependencyPropertyDescriptor
             .FromProperty(
                 BRIVETIX.App.Components.Inputs.SettingsCompactSelect.SelectedIndexProperty,
-                typeof(BRIVETIX.App.Components.Inputs.SettingsCompactSelect));
-        _fontSelectDescriptor?.AddValueChanged(FontSelect, _fontSelectionChangedHandler);
-        Unloaded += (_, _) => _fontSelectDescriptor?.RemoveValueChanged(FontSelect, _fontSelectionChangedHandler);
+                typeof(BRIVETIX.App.Components.Inputs.SettingsCompactSelect)),
+            FontSelect, (_, _) => OnFontSelectionChanged());
     }
 
     public void ApplyDesignDocument(LabelDesignDocument document)

@@ -75,13 +75,4 @@ public static class HtmlEntityTurkceDecoder
         // spaces.
         return t.Replace('\u00A0', ' ');
     }
-
-    private static string ReplaceCi(string s, string before, string after)
-    {
-        if (string.IsNullOrEmpty(s) || string.IsNullOrEmpty(before))
-            return s;
-
-        // Escape makes the entity's characters literal in the pattern.
-        return Regex.Replace(s, Regex.Escape(before), after, RegexOptions.IgnoreCase);
-    }
 }

@@ -1,7 +1,7 @@
 /*
- * Shows the startup window: a bar fills over two seconds, or the longer requested minimum, of stopwatch time, the status line
- * changes text at most twice, and RunAsync returns a task that completes when the bar is full or
- * the window closes. RunAsync resets the state, shows the window and starts a timer. Each OnTick
+ * Shows the startup window: a bar fills over two seconds of stopwatch time, or over the requested
+ * minimum when that is longer, the status line changes text at most twice, and RunAsync returns a
+ * task that completes when the bar is full or the window closes. RunAsync resets the state, shows the window and starts a timer. Each OnTick
  * turns elapsed time into a progress value from 0 to 1, and that value drives both UpdateProgress
  * and UpdateStatusText. Both the final tick and OnClosed complete the task, so an awaiting caller
  * always resumes.
